@@ -1,0 +1,42 @@
+using LifeCertificateClass;
+using LifeCertificateClass.Master;
+using Newtonsoft.Json;
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace LifeCertificateDA.Master
+{
+    public class BankBranchDetailDA
+    {
+        /// <summary>
+        /// Looks up branch details on a public IFSC lookup service. Returns an empty
+        /// BankBranchDetail on a non-success status, for example an unknown code.
+        /// </summary>
+        public static async Task<LifeCertificateClass.Master.BankBranchDetail> GetByIFSC(string IFSCCode)
+        {
+            HttpClient client = new HttpClient();
+            try
+            {
+                // IFSCCode is appended unescaped, so it should contain only the code itself.
+                string URL = "https://ifsc.razorpay.com/" + IFSCCode;
+                HttpResponseMessage response = await client.GetAsync(URL);
+                if (response.IsSuccessStatusCode)
+                {
+                    string responseData= await response.Content.ReadAsStringAsync();
+                    LifeCertificateClass.Master.BankBranchDetail bankBranchDetail= JsonConvert.DeserializeObject< LifeCertificateClass.Master.BankBranchDetail>(responseData)?? new LifeCertificateClass.Master.BankBranchDetail();
+                    return bankBranchDetail;
+                }
+                else
+                {
+                    return new LifeCertificateClass.Master.BankBranchDetail();
+                }
+            }
+            finally
+            {
+                // Runs on every path, including when the request or the JSON parse throws.
+                client.Dispose();
+            }
+        }
+    }
+}
