@@ -4,15 +4,8 @@ namespace LifeCertificateClass.ClientData.ApplicantData.Plain
     /// Display row for one application. The client, applicant, current status and staff appear as
     /// names and mobile numbers.
     /// </summary>
-    public class Application
+    public partial class Application
     {
-        public decimal Id { get; set; }
-        public string? TokenNumber { get; set; }
-        public DateTime CreationDate { get; set; }
-        public DateTime LastUpdateDate { get; set; }
-        public string? PhotoURL { get; set; }
-        public string? OldTokenNumber { get; set; }
-        public string? MonthName { get; set; }
         public string? ClientName { get; set; }
         public string? ClientMobileNumber { get; set; }
         public string? ApplicantName { get; set; }

@@ -5,7 +5,7 @@ namespace LifeCertificateClass.ClientData.ApplicantData.Plain
     /// <summary>
     /// Flattened read shape of an application, adding whether a benefit was already taken.
     /// </summary>
-    public class Application
+    public partial class Application
     {
         [DatabaseGenerated(DatabaseGeneratedOption.Identity)]
         public decimal Id { get; set; }
