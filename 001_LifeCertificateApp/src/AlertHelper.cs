@@ -1,3 +1,4 @@
+#if ANDROID
 using Android.App;
 using Android.Content.Res;
 using Android.Graphics;
@@ -7,12 +8,15 @@ using Android.Provider;
 using Android.Views;
 using Android.Widget;
 using Java.Interop;
+#endif
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+#if ANDROID
 using Color = Android.Graphics.Color;
 using ProgressBar = Android.Widget.ProgressBar;
 using TextAlignment = Android.Views.TextAlignment;
+#endif
 public static class AlertHelper
 {
     /// <summary>
@@ -29,6 +33,7 @@ public static class AlertHelper
             _ => "Alert"
         };
 
+#if ANDROID
         var context = Microsoft.Maui.ApplicationModel.Platform.CurrentActivity;
         // Without a foreground activity there is nowhere to show the notice, so it is dropped
         // silently.
@@ -188,5 +193,10 @@ public static class AlertHelper
                 context.RunOnUiThread(() => windowManager?.RemoveView(layout));
             });
         });
+#else
+        // Without Android's overlay window the notice goes to the console, and the call returns
+        // at once as the Android branch does once the notice is posted.
+        Console.WriteLine($"[{title}] {message}");
+#endif
     }
 }
