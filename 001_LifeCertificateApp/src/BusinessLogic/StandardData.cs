@@ -1,4 +1,3 @@
-using LifeCertificateApp.ViewModels.Resources;
 using LifeCertificateClass.ClientData.ApplicantData;
 
 namespace LifeCertificateApp.BusinessLogic

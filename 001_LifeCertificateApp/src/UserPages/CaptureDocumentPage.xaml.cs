@@ -1,6 +1,5 @@
 using CommunityToolkit.Maui.Core;
 using CommunityToolkit.Maui.Core.Primitives;
-using CommunityToolkit.Maui.Storage;
 using CommunityToolkit.Maui.Views;
 using Syncfusion.Maui.Toolkit.Popup;
 using LifeCertificateApp.BusinessLogic;

@@ -2,7 +2,6 @@ using LifeCertificateApp.BusinessLogic;
 using LifeCertificateApp.BusinessLogic.Services;
 using LifeCertificateApp.ViewModels;
 using LifeCertificateClass.ClientData.ApplicantData.Plain;
-using LifeCertificateClass.Interface;
 using LifeCertificateClass.Services;
 using LifeCertificateDA.ClientData.ApplicantData;
 

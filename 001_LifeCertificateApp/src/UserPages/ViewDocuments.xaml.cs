@@ -1,8 +1,6 @@
-using CommunityToolkit.Maui.Media;
 using LifeCertificateApp.BusinessLogic.Services;
 using LifeCertificateClass.ClientData.ApplicantData.Plain;
 using LifeCertificateClass.ClientData.Plain;
-using LifeCertificateClass.Factories;
 using LifeCertificateClass.Services;
 using LifeCertificateDA.ClientData;
 namespace LifeCertificateApp.UserPages;

@@ -1,4 +1,3 @@
-using LifeCertificateApp.Utilities;
 using LifeCertificateApp.ViewModels;
 using Syncfusion.Maui.Inputs;
 using Syncfusion.Maui.Popup;

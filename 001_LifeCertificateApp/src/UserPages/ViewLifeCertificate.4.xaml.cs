@@ -1,5 +1,3 @@
-using LifeCertificateApp.Classes;
-using LifeCertificateApp.SessionStorage;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.DataGrid;
 using Syncfusion.Maui.Toolkit.TextInputLayout;

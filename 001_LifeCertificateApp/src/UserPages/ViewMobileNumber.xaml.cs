@@ -4,7 +4,6 @@ using LifeCertificateApp.BusinessLogic.Services;
 using LifeCertificateApp.UserPages;
 using LifeCertificateApp.ViewModels;
 using LifeCertificateClass.Services;
-using LifeCertificateClass.Services.User_Class;
 using LifeCertificateDA;
 using Syncfusion.Maui.Inputs;
 using System;

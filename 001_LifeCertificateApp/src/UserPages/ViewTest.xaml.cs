@@ -1,6 +1,5 @@
 using CommunityToolkit.Maui.Core.Primitives;
 using LifeCertificateApp.BusinessLogic;
-using LifeCertificateClass.ClientData.ApplicantData.Attachments;
 using LifeCertificateDA;
 
 namespace LifeCertificateApp.UserPages;
