@@ -1,23 +1,21 @@
-using CommunityToolkit.Maui.Camera;
-using CommunityToolkit.Maui.Storage;
 using LifeCertificateDA.ClientData.ApplicantData;
 using LifeCertificateApp.BusinessLogic;
 using Syncfusion.Maui.Inputs.DropDownControls;
 using Syncfusion.Maui.Inputs.DropDownControls.Utils;
 using LifeCertificateApp.Resources.Localization;
-using LifeCertificateApp.ViewModelBase;
 using LifeCertificateDA.ClientData;
 using LifeCertificateClass.ClientData.ApplicantData;
 using LifeCertificateClass;
 using LifeCertificateClass.ClientData.ApplicantData.Plain;
+using ApplicantAttachment = LifeCertificateClass.ClientData.ApplicantData.Plain.ApplicantAttachment;
+using Guardian = LifeCertificateClass.ClientData.ApplicantData.Plain.Guardian;
+using GuardianAttachment = LifeCertificateClass.ClientData.ApplicantData.Plain.GuardianAttachment;
 using System.Globalization;
 using Syncfusion.Maui.PdfViewer;
 using Syncfusion.Pdf;
 using Syncfusion.Pdf.Parsing;
 using Syncfusion.Pdf.Security;
 using Syncfusion.Pdf.Graphics;
-using LifeCertificateApp.ViewModel.ApplicantRegistration;
-using LifeCertificateApp.ReuseableElement;
 using Syncfusion.Maui.Toolkit.EffectsView;
 using System;
 using Syncfusion.Maui.Core.Carousel;
@@ -28,6 +26,11 @@ namespace LifeCertificateApp.UserPages;
 
 public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycleAware
 {
+    private string ClientName = "";
+    private string ClientMobileNiumber = "9999999999";
+    private DateTime DateOfBirth;
+    private DateTime ExpiryDate;
+    private LifeCertificateClass.ClientData.ApplicantData.Plain.ApplicantFull iData;
     #region  Page 1: Basic Details
     /// <summary>
     /// Validates every section of the registration form, gathers the errors per section, and only
@@ -546,7 +549,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                 {
                     ExpiryDate = ExpiryDate,
                     AttachmentNumber = tempUDIDNo,
-                    AttachmentURL = _aadhaarFrontBase64,
+                    AttachmentURL = _udidFrontBase64,
                     Reviewed = false,
                     CreationDate = DateTime.Now,
                     LastUpdateDate = DateTime.Now,
@@ -562,7 +565,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                 {
                     ExpiryDate = ExpiryDate,
                     AttachmentNumber = tempUDIDNo,
-                    AttachmentURL = _aadhaarBackBase64,
+                    AttachmentURL = _udidBackBase64,
                     Reviewed = false,
                     CreationDate = DateTime.Now,
                     LastUpdateDate = DateTime.Now,

@@ -4,11 +4,8 @@ using LifeCertificateApp.BusinessLogic;
 using LifeCertificateApp.BusinessLogic.Services;
 using LifeCertificateApp.ViewModels;
 using LifeCertificateApp.ViewModels.Models;
-using LifeCertificateClass.Master.Dropdown;
 using LifeCertificateClass.Master.Plain;
-using LifeCertificateClass.SP_Result;
 using LifeCertificateDA.ClientData;
-using LifeCertificateDA.Master.Dropdown;
 using Microsoft.Maui.ApplicationModel;
 using SkiaSharp;
 using Syncfusion.Maui.Inputs;
@@ -18,6 +15,14 @@ namespace LifeCertificateApp.UserPages;
 
 public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycleAware
 {
+    private bool isFace;
+    private byte[] _applicantPhotoBytes;
+    private string _applicantPhotoBase64;
+    private string _currentAadhaarSide = "Front", _currentUDIDSide = "Front", _currentSelfVoterIdSide = "Front", _currentGuardianVoterIdSide = "Front";
+    private byte[] _aadhaarFrontBytes, _aadhaarBackBytes, _udidFrontBytes, _udidBackBytes, _selfVoterIdFrontBytes, _selfVoterIdBackBytes, _guardianVoterIdFrontBytes, _guardianVoterIdBackBytes;
+    private string _aadhaarFrontBase64, _aadhaarBackBase64, _udidFrontBase64, _udidBackBase64, _selfVoterIdFrontBase64, _selfVoterIdBackBase64, _guardianVoterIdFrontBase64, _guardianVoterIdBackBase64;
+    private byte[] _incomeCertificateBytes, _medicalCertificateBytes, _bankPassbookBytes, _bonafiedCertificateBytes, _NOCBytes;
+    private string _incomeCertificateBase64, _medicalCertificateBase64, _bankPassbookBase64, _bonafiedCertificateBase64, _NOCBase64;
     #region Page Events
 
 

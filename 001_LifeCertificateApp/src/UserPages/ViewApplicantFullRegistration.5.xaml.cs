@@ -1,5 +1,3 @@
-using LifeCertificateApp.Model;
-using LifeCertificateDA.GatewayClasses;
 using LifeCertificateClass;
 using Microsoft.Maui.Controls;
 using Syncfusion.Maui.DataGrid;

@@ -5,12 +5,11 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Media;
 using Microsoft.Maui.Storage;
-using LifeCertificateApp.Services;
 using LifeCertificateApp.ViewModels;
+using LifeCertificateApp.BusinessLogic.Services;
 using System.Diagnostics.Metrics;
 using System.Text.Json;
 using CommunityToolkit.Maui.Views;
-using CommunityToolkit.Maui.Behaviors;
 using CommunityToolkit.Maui;
 using System.Net.Http;
 using System.Net.Http.Json;
@@ -21,9 +20,21 @@ namespace LifeCertificateApp.UserPages;
 
 public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycleAware
 {
-	public ViewApplicantFullRegistration()
+    private readonly UserService _UserService;
+    private readonly ApplicantFullService _ApplicantFullService;
+    public MainViewModel ViewModel { get; set; }
+    public DataTemplate DataTemplate { get; set; }
+	public ViewApplicantFullRegistration(UserService userService, ApplicantFullService applicantFullService)
 	{
 		InitializeComponent();
+        _UserService = userService;
+        _ApplicantFullService = applicantFullService;
+        ViewModel = new MainViewModel();
+        BindingContext = ViewModel;
+        cmbAadhaarSide.SelectedIndexChanged += (s, e) => _currentAadhaarSide = cmbAadhaarSide.SelectedItem as string ?? "Front";
+        cmbUDIDSide.SelectedIndexChanged += (s, e) => _currentUDIDSide = cmbUDIDSide.SelectedItem as string ?? "Front";
+        cmbSelfVoterIdSide.SelectedIndexChanged += (s, e) => _currentSelfVoterIdSide = cmbSelfVoterIdSide.SelectedItem as string ?? "Front";
+        cmbGuardianVoterIdSide.SelectedIndexChanged += (s, e) => _currentGuardianVoterIdSide = cmbGuardianVoterIdSide.SelectedItem as string ?? "Front";
         this.DataTemplate = new DataTemplate(() =>
         {
             Label templateLabel = new Label
@@ -37,6 +48,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
             templateLabel.SetBinding(Label.TextProperty, new Binding("."));
             return templateLabel;
         });
+        listViewErrors.ItemTemplate = this.DataTemplate;
         // This sets the theme for the whole application, not only this page.
         Application.Current.UserAppTheme = AppTheme.Light;
         // Subscribes only if InitializeComponent has already set the BindingContext to this view

@@ -2,6 +2,7 @@ using LifeCertificateApp.ViewModels;
 using LifeCertificateClass;
 using LifeCertificateClass.Master;
 using LifeCertificateClass.Master.Plain;
+using Purpose = LifeCertificateClass.Master.Plain.Purpose;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.Inputs;
 
@@ -13,6 +14,8 @@ namespace LifeCertificateApp.UserPages;
 
 public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycleAware
 {
+    private List<Purpose> _Purposes = new List<Purpose>();
+    private Purpose SelectedPurpose;
     /// <summary>
     /// The date of birth decides both whether the guardian section is shown and which purpose list
     /// applies. Purposes are split by DepartmentName "Adult" or "Minor".
