@@ -1,24 +1,226 @@
+// The new-registration job (ViewApplicantFullRegistration -> PdfViewerSavePage -> saved) and the
+// rules it rests on, driven through the real pages with the host's driver against the stand-in server.
+using System.Reflection;
 using LifeCertificateApp.BusinessLogic.Services;
 using LifeCertificateApp.UserPages;
+using LifeCertificateDA.ClientData.ApplicantData;
 using MauiHost;
+using SkiaSharp;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace LifeCertificateApp.Tests;
 
-public class RegistrationTests(ITestOutputHelper output)
+public class RegistrationTests
 {
-    [Fact]
-    public void Probe()
+    Driver d = null!;
+    ViewApplicantFullRegistration page = null!;
+
+    static string Dob(int years, int days = -1) => DateTime.Today.AddYears(-years).AddDays(days).ToString("dd/MM/yyyy");
+
+    /// <summary>Opens the form from Home's "New Registration", as a person does.</summary>
+    void Open()
     {
         StubServer.Start();
-        var d = Driver.Start();
+        d = Driver.Start();
         d.Loop.Invoke(() => d.Window.Page = new NavigationPage(new ViewNewHomePage(new UserService())));
-        output.WriteLine(d.Execute("tap btnNewRegistration"));
-        output.WriteLine(d.Execute("show"));
-        var p = (ViewApplicantFullRegistration)d.Current;
-        output.WriteLine(d.Loop.Invoke(() => ((Picker)p.FindByName("cmbSalutation")).Items.Count.ToString()));
-        foreach (var n in d.Notices) output.WriteLine(n);
-        foreach (var e in d.Loop.Errors) output.WriteLine(e.ToString());
+        Do("tap btnNewRegistration");
+        page = Assert.IsType<ViewApplicantFullRegistration>(d.Current);
+    }
+
+    void Do(params string[] lines)
+    {
+        foreach (var line in lines) Assert.Equal("", d.Execute(line));
+    }
+
+    T V<T>(string name) where T : class => d.View<T>(name);
+    int Tab(string name) => (int)d.Loop.Invoke(() => (double)V<object>(name).GetType().GetProperty("SelectedIndex")!.GetValue(V<object>(name))!);
+    string Field(string name) => (string)typeof(ViewApplicantFullRegistration).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(page)!;
+    List<string> Errors => d.Loop.Invoke(() => ((IEnumerable<string>)V<CollectionView>("listViewErrors").ItemsSource ?? []).ToList());
+
+    /// <summary>Points the camera at an image of its own shade, opens the capture page with the button and takes the photo.</summary>
+    void Capture(string button, int shade)
+    {
+        var file = Path.Combine(Path.GetTempPath(), $"vafr-capture-{shade}.jpg");
+        using (var bitmap = new SKBitmap(64, 48))
+        {
+            bitmap.Erase(new SKColor((byte)(shade * 20), (byte)(255 - shade * 20), 90));
+            File.WriteAllBytes(file, bitmap.Encode(SKEncodedImageFormat.Jpeg, 90).ToArray());
+        }
+        Do($"camera {file}", $"tap {button}");
+        var camera = Assert.IsType<CaptureDocumentPage>(d.Current);
+        d.Loop.Invoke(() => camera.GetVisualTreeDescendants().OfType<Button>().First(b => b.Text == "Take Photo").SendClicked());
+        Assert.True(d.Loop.Settle());
+        Assert.Same(page, d.Current);
+    }
+
+    [Fact]
+    public async Task Job_adult_fills_the_form_previews_saves_and_the_record_is_on_the_server()
+    {
+        Open();
+        var udid = DateTime.Now.Ticks.ToString()[^16..];
+        Do("select cmbSalutation 0", "set txtPersonName Ravi Kulkarni", "select cmbGender 0", "set txtPersonAddress Station Road",
+           "set txtMobileNumber 9876543210", $"set dtDOB {Dob(40)}", "select cmbScheme 0", "check chkLocalResident false", "tap ButtonNextPage1");
+        Assert.Equal(1, Tab("tabMain"));
+        Do("tap ButtonNextPage2");
+        Assert.Equal(1, Tab("tabMain"));                                   // no face yet, no Next
+        Capture("btnOpenApplicantPopup", 1);
+        Do("tap ButtonNextPage2");
+        Assert.Equal(3, Tab("tabMain"));                                   // adults skip the guardian tab
+
+        Do("set txtAadhaarNo 123456789012");
+        Capture("btnOpenAadhaarCardPopup", 2);
+        Do("select cmbAadhaarSide 1");
+        Capture("btnOpenAadhaarCardPopup", 3);
+        Do("tap ButtonNextPage4");
+        Assert.Equal(1, Tab("tabDocuments"));
+        Do($"set txtUDIDNo {udid}", "select cmbDisabilityType 0", "set txtDisabilityPercentage 80", "select cmbExpiryType 0");
+        Capture("btnOpenUDIDCardPopup", 4);
+        Do("select cmbUDIDSide 1");
+        Capture("btnOpenUDIDCardPopup", 5);
+        Do("tap ButtonNextPage4");
+        Assert.Contains("₹3000", page.ViewModel.BottomSheetVM.Message);
+        Assert.Equal(3, Tab("tabDocuments"));                              // not a local resident: NOC
+        Capture("btnOpenNOCPopup", 6);
+        Do("tap ButtonNextPage4");
+        Assert.Equal(4, Tab("tabDocuments"));
+        Do("tap ButtonPreviousPage4");
+        Assert.Equal(3, Tab("tabDocuments"));
+        Do("tap ButtonNextPage4", "set txtSelfVoterIdCardNo ABC1234567");
+        Capture("btnOpenSelfVoterIdCardPopup", 7);
+        Do("select cmbSelfVoterIdSide 1");
+        Capture("btnOpenSelfVoterIdCardPopup", 8);
+        Do("tap ButtonNextPage4");
+        Assert.Equal(6, Tab("tabDocuments"));
+        Capture("btnOpenIncomeCertificatePopup", 9);
+        Do("tap ButtonNextPage4");
+        Capture("btnOpenMedicalCertificatePopup", 10);
+        Do("tap ButtonNextPage4");
+        Assert.Equal(8, Tab("tabDocuments"));
+        Capture("btnOpenBankPassbookPopup", 11);
+        Do("tap ButtonNextPage4");
+        Assert.Equal(4, Tab("tabMain"));
+
+        Do("set txtIFSCCode SBIN0000123", "tap ButtonSearchIFSC", "set txtBankAcNo 1234567890", "check chkDeclaration true", "tap ButtonNextPage5");
+        Assert.Equal("State Bank of India", d.Loop.Invoke(() => V<Label>("lblBankName").Text));
+        Assert.Equal(5, Tab("tabMain"));
+        Do("tap ButtonPreview");
+        Assert.Empty(Errors);
+        Assert.IsType<PdfViewerSavePage>(d.Current);
+        Assert.Contains("Ravi Kulkarni", PdfText(page.ViewModel.PdfVM.PdfStream));
+
+        Do("tap ButtonSave");
+        var popup = V<Element>("popupMessage");
+        Assert.True((bool)popup.GetType().GetProperty("IsOpen")!.GetValue(popup)!);
+        d.Loop.Invoke(() => popup.GetType().GetProperty("IsOpen")!.SetValue(popup, false));
+        Assert.True(d.Loop.Settle());
+        Assert.IsType<ViewNewHomePage>(d.Current);
+
+        var saved = await ApplicantFullDA.GetByValue("9999999999", "MH" + udid);
+        Assert.Equal("Ravi Kulkarni", saved.Applicant.ApplicantName);
+        string Url(string type) => saved.ApplicantAttachments.Single(a => a.AttachmentTypeName == type).AttachmentURL;
+        Assert.Equal(Field("_udidFrontBase64"), Url("UDID Card Front"));
+        Assert.Equal(Field("_udidBackBase64"), Url("UDID Card Back"));
+        Assert.NotEqual(Url("Aadhaar Card Front"), Url("UDID Card Front"));
+
+        Open();                                                            // the same UDID again
+        Do($"set txtUDIDNo {udid}", "tap ButtonPreview");
+        Assert.Contains("[Required Documents] UDID Number already registered!!!", Errors);
+    }
+
+    /// <summary>The text drawn in the PDF's pages.</summary>
+    static string PdfText(Stream pdf)
+    {
+        using var copy = new MemoryStream(((MemoryStream)pdf).ToArray());
+        return System.Text.Encoding.Latin1.GetString(copy.ToArray());
+    }
+
+    [Fact]
+    public void Age_decides_the_purposes_the_guardian_tab_and_whether_page_1_may_be_left()
+    {
+        Open();
+        var vm = page.ViewModel.GuardianVM;
+        Do($"set dtDOB {Dob(30)}");
+        var purposes = d.Loop.Invoke(() => V<Picker>("cmbPurpose").ItemsSource.Cast<LifeCertificateClass.Master.Plain.Purpose>().ToList());
+        Assert.All(purposes, p => Assert.Equal("Adult", p.DepartmentName));
+        Assert.Same(purposes[0], d.Loop.Invoke(() => V<Picker>("cmbPurpose").SelectedItem));
+        Assert.True(vm.IsAdult);
+        Assert.False(vm.IsGuardianVisible);
+
+        Do($"set dtDOB {Dob(10)}");
+        purposes = d.Loop.Invoke(() => V<Picker>("cmbPurpose").ItemsSource.Cast<LifeCertificateClass.Master.Plain.Purpose>().ToList());
+        Assert.All(purposes, p => Assert.Equal("Minor", p.DepartmentName));
+        Assert.Equal(-1, d.Loop.Invoke(() => V<Picker>("cmbPurpose").SelectedIndex));
+        Assert.True(vm.IsGuardianVisible);
+        Assert.False(vm.IsAdult);
+
+        foreach (var refused in new[] { "set dtDOB 31/02/2001", $"set dtDOB {Dob(101)}", $"set dtDOB {Dob(10)}" })
+        {
+            Do(refused, "tap ButtonNextPage1");                             // bad date, over 100, no purpose
+            Assert.Equal(0, Tab("tabMain"));
+        }
+        Do("select cmbPurpose 0", "tap ButtonNextPage1");
+        Assert.Equal(1, Tab("tabMain"));
+    }
+
+    [Fact]
+    public void Local_residence_and_Scholarship_decide_bonafide_or_NOC()
+    {
+        Open();
+        var vm = page.ViewModel.GuardianVM;
+        Do($"set dtDOB {Dob(10)}");
+        var scholarship = d.Loop.Invoke(() => V<Picker>("cmbPurpose").ItemsSource.Cast<LifeCertificateClass.Master.Plain.Purpose>().ToList().FindIndex(p => p.PurposeName == "Scholarship"));
+        Do($"select cmbPurpose {scholarship}", "check chkLocalResident true");
+        Assert.True(vm.BonafiedRequired);
+        Assert.False(vm.NOCRequired);
+        Do("check chkLocalResident false");
+        Assert.False(vm.BonafiedRequired);
+        Assert.True(vm.NOCRequired);
+        Do($"select cmbPurpose {1 - scholarship}", "check chkLocalResident true");
+        Assert.False(vm.BonafiedRequired);
+        Assert.False(vm.NOCRequired);
+    }
+
+    [Theory]
+    [InlineData(2, 40, 500)]
+    [InlineData(12, 100, 500)]
+    [InlineData(12, 39, 0)]
+    [InlineData(13, 40, 1000)]
+    [InlineData(17, 39, 0)]
+    [InlineData(18, 40, 2000)]
+    [InlineData(18, 79, 2000)]
+    [InlineData(60, 80, 3000)]
+    [InlineData(1, 40, 2000)]                                              // under 2 falls to the last bands
+    public void Leaving_the_UDID_tab_shows_the_amount_for_age_and_percentage(int age, int percentage, int amount)
+    {
+        Open();
+        Do($"set dtDOB {Dob(age)}", "select cmbPurpose 0", "tab tabMain 3", "tab tabDocuments 1", $"set txtDisabilityPercentage {percentage}", "tap ButtonNextPage4");
+        Assert.Contains($"eligible of ₹{amount},", page.ViewModel.BottomSheetVM.Message);
+        Assert.True(d.Loop.Invoke(() => V<View>("bottomSheet").IsVisible));
+    }
+
+    [Fact]
+    public void An_empty_form_lists_its_errors_by_section()
+    {
+        Open();
+        Do("tap ButtonPreview");
+        var errors = Errors;
+        foreach (var section in new[] { "[Basic Info] ", "[Applicant Photo] ", "[Guardian Details] ", "[Required Documents] ", "[Declaration] " })
+            Assert.Contains(errors, e => e.StartsWith(section));
+        Assert.Contains("[Basic Info] Please Select Purpose!!!", errors);
+        Assert.Contains("[Applicant Photo] No Face Detected!!!", errors);
+        Assert.Contains("[Declaration] Please Select The Self Declaration!!!", errors);
+        Assert.True(d.Loop.Invoke(() => V<View>("listViewErrors").IsVisible));
+        Assert.Same(page, d.Current);
+    }
+
+    [Fact]
+    public void IFSC_search_fills_bank_and_branch_and_refuses_a_bad_code()
+    {
+        Open();
+        Do("set txtIFSCCode MAHB0000456", "tap ButtonSearchIFSC");
+        Assert.Equal(("Bank of Maharashtra", "Cidco"), d.Loop.Invoke(() => (V<Label>("lblBankName").Text, V<Label>("lblBankBranchName").Text)));
+        Do("set txtIFSCCode SBI123", "tap ButtonSearchIFSC");
+        Assert.Contains(d.Notices, n => n.Contains("IFSC Code is invalid"));
+        Assert.Equal("Bank of Maharashtra", d.Loop.Invoke(() => V<Label>("lblBankName").Text));
     }
 }
