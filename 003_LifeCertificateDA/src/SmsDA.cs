@@ -23,7 +23,7 @@ namespace LifeCertificateDA
         {
             // mobileNumber and OTP are inserted without URL encoding, so any '&', '#' or space in
             // them changes the query string the gateway receives.
-            string url = $"https://smsatm.net/v3/api.php?" +
+            string url = $"{GeneralSettings.SmsGatewayAddress}?" +
              $"username=YOUR_USERNAME&apikey=YOUR_API_KEY&senderid=SENDER&templateid=YOUR_TEMPLATE_ID&mobile={mobileNumber}&message=Dear Customer, Your OTP for Login is {OTP}.Use this OTP to Validate, Thank you.Regards, CIVICORP";
             using (HttpClientHandler handler = new HttpClientHandler())
             {

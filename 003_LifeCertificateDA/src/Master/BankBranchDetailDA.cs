@@ -10,7 +10,8 @@ namespace LifeCertificateDA.Master
     public class BankBranchDetailDA
     {
         /// <summary>
-        /// Looks up branch details on a public IFSC lookup service. Returns an empty
+        /// Looks up branch details on the IFSC lookup service at GeneralSettings.IfscLookupAddress
+        /// (a public one by default). Returns an empty
         /// BankBranchDetail on a non-success status, for example an unknown code.
         /// </summary>
         public static async Task<LifeCertificateClass.Master.BankBranchDetail> GetByIFSC(string IFSCCode)
@@ -19,7 +20,7 @@ namespace LifeCertificateDA.Master
             try
             {
                 // IFSCCode is appended unescaped, so it should contain only the code itself.
-                string URL = "https://ifsc.razorpay.com/" + IFSCCode;
+                string URL = GeneralSettings.IfscLookupAddress + IFSCCode;
                 HttpResponseMessage response = await client.GetAsync(URL);
                 if (response.IsSuccessStatusCode)
                 {
