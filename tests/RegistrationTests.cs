@@ -1,6 +1,9 @@
 // The new-registration job (ViewApplicantFullRegistration -> PdfViewerSavePage -> saved) and the
 // rules it rests on, driven through the real pages with the host's driver against the stand-in server.
+using System.IO.Compression;
 using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
 using LifeCertificateApp.BusinessLogic.Services;
 using LifeCertificateApp.UserPages;
 using LifeCertificateDA.ClientData.ApplicantData;
@@ -35,7 +38,7 @@ public class RegistrationTests
     T V<T>(string name) where T : class => d.View<T>(name);
     int Tab(string name) => (int)d.Loop.Invoke(() => (double)V<object>(name).GetType().GetProperty("SelectedIndex")!.GetValue(V<object>(name))!);
     string Field(string name) => (string)typeof(ViewApplicantFullRegistration).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(page)!;
-    List<string> Errors => d.Loop.Invoke(() => ((IEnumerable<string>)V<CollectionView>("listViewErrors").ItemsSource ?? []).ToList());
+    List<string> Errors => d.Loop.Invoke(() => ((IEnumerable<string>)((CollectionView)page.FindByName("listViewErrors")).ItemsSource ?? []).ToList());
 
     /// <summary>Points the camera at an image of its own shade, opens the capture page with the button and takes the photo.</summary>
     void Capture(string button, int shade)
@@ -127,11 +130,20 @@ public class RegistrationTests
         Assert.Contains("[Required Documents] UDID Number already registered!!!", Errors);
     }
 
-    /// <summary>The text drawn in the PDF's pages.</summary>
+    /// <summary>The PDF's content streams, inflated, followed by the text of their hex-glyph strings read through the fonts' ToUnicode maps.</summary>
     static string PdfText(Stream pdf)
     {
-        using var copy = new MemoryStream(((MemoryStream)pdf).ToArray());
-        return System.Text.Encoding.Latin1.GetString(copy.ToArray());
+        var raw = Encoding.Latin1.GetString(((MemoryStream)pdf).ToArray());
+        var streams = Regex.Matches(raw, @"stream\r?\n(.*?)endstream", RegexOptions.Singleline).Select(m =>
+        {
+            try { return new StreamReader(new ZLibStream(new MemoryStream(Encoding.Latin1.GetBytes(m.Groups[1].Value)), CompressionMode.Decompress), Encoding.Latin1).ReadToEnd(); }
+            catch (InvalidDataException) { return m.Groups[1].Value; }
+        }).ToList();
+        var glyphs = streams.SelectMany(s => Regex.Matches(s, @"<([0-9A-F]{4})><\1><([0-9A-F]{4})>")).GroupBy(m => m.Groups[1].Value)
+            .ToDictionary(g => g.Key, g => (char)Convert.ToInt32(g.First().Groups[2].Value, 16));
+        var text = streams.SelectMany(s => Regex.Matches(s, @"<([0-9A-F\s]+)>\s*Tj")).Select(m =>
+            string.Concat(Regex.Replace(m.Groups[1].Value, @"\s", "").Chunk(4).Select(c => glyphs.GetValueOrDefault(new string(c), '?'))));
+        return string.Join("\n", streams.Concat(text));
     }
 
     [Fact]
