@@ -3,6 +3,7 @@ using Syncfusion.Pdf;
 using Syncfusion.Pdf.Graphics;
 using System.IO;
 using System.Reflection;
+using Application = Microsoft.Maui.Controls.Application;
 using PointF = Syncfusion.Drawing.PointF;
 using RectangleF = Syncfusion.Drawing.RectangleF;
 

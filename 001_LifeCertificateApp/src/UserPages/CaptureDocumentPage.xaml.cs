@@ -149,17 +149,11 @@ public partial class CaptureDocumentPage : ContentPage
 				{
 					"Photo" => ImageHelper.CompressAndResizeImage(
 						originalBytes, 600, 80,
-						addWatermark: false,
-						addDateTime: false,
-						addBorder: false,
-						makeGreyScale: true),
+						convertToGrayscale: true),
 
 					"Document" => ImageHelper.CompressAndResizeImage(
 						originalBytes, 1024, 65,
-						addWatermark: false,
-						addDateTime: false,
-						addBorder: false,
-						makeGreyScale: true),
+						convertToGrayscale: true),
 
 					_ => originalBytes
 				};

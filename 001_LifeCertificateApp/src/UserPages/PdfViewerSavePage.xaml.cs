@@ -4,6 +4,7 @@ using LifeCertificateApp.ViewModels;
 using LifeCertificateClass.ClientData.ApplicantData.Plain;
 using LifeCertificateClass.Services;
 using LifeCertificateDA.ClientData.ApplicantData;
+using Application = Microsoft.Maui.Controls.Application;
 
 namespace LifeCertificateApp.UserPages;
 

@@ -1,3 +1,4 @@
+using LifeCertificateApp.BusinessLogic;
 using LifeCertificateApp.BusinessLogic.Services;
 using LifeCertificateApp.ViewModels;
 using LifeCertificateClass.Services;
@@ -21,5 +22,6 @@ public partial class ViewAbout : ContentPage
         // The XAML binds Localization.AppName and the about texts against this context, so without
         // it those labels show nothing.
         BindingContext = ViewModel;
+        lblVersion.Text = $"Version {StandardData.CurrentVersion:0.0} ({StandardData.BuildDate})";
     }
 }

@@ -1,26 +1,21 @@
 using LifeCertificateApp.ViewModels;
 using Syncfusion.Maui.Inputs;
 using Syncfusion.Maui.Popup;
-#if IOS || MACCATALYST
-using Syncfusion.Maui.Core.Platform;
-using UIKit;
-#endif
 
 namespace LifeCertificateApp.UserPages;
 
 public partial class ViewLifeCertificate : ContentPage, IPageLifecycleAware
 {
-	public ViewLifeCertificate()
+	/// <summary>
+	/// Yes on the re-submit popup submits again; No closes it.
+	/// </summary>
+	private void ReSubmitBtnClicked()
 	{
-		InitializeComponent();
-
-#if IOS || MACCATALYST
-		UIApplication.SharedApplication.SetStatusBarStyle(UIStatusBarStyle.DarkContent, true);
-		DisplayCutoutPadding = DisplayCutoutPadding.Bottom;
-#endif
-		CustomPopup.YesBtnClicked = ReSubmitBtnClicked;
-		CustomPopup.NoBtnClicked = NoBtnClicked;
+		CustomPopup.IsOpen = false;
+		viewModel.OnClickSubmitDriver();
 	}
+
+	private void NoBtnClicked() => CustomPopup.IsOpen = false;
 
 	private static DataTemplate CreateSuccessMessageTemplate()
 	{

@@ -6,19 +6,6 @@ namespace LifeCertificateApp.UserPages
 {
     public partial class ViewLifeCertificate : ContentPage, IPageLifecycleAware
     {
-        public ViewLifeCertificate()
-        {
-            InitializeComponent();
-            NavigationPage.SetHasNavigationBar(this, true);
-            NavigationPage.SetHasBackButton(this, true);
-
-            // Apply the filter to all text inputs
-            foreach (var entry in new[] { RelationEntry })
-            {
-                entry.ValueKeyPressedEventHandler += NameEntry_ValueKeyPressedEventHandler;
-            }
-        }
-
         #region Limit Input Length
         private void NameEntry_ValueKeyPressedEventHandler(object? sender, TextInputValueKeyPressedEventArgs e)
         {
@@ -71,5 +58,7 @@ namespace LifeCertificateApp.UserPages
             });
         }
         #endregion
+
+        private void ClosePopup_Clicked(object? sender, EventArgs e) => PdfPopup.IsOpen = false;
     }
 }

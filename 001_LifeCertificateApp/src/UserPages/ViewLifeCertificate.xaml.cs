@@ -13,19 +13,52 @@ using Syncfusion.Maui.Toolkit;
 using Syncfusion.Maui.Toolkit.Shimmer;
 using Microsoft.Maui.Devices;
 using System;
+using LifeCertificateApp.BusinessLogic.Services;
+using LifeCertificateApp.ViewModels;
+#if IOS || MACCATALYST
+using Syncfusion.Maui.Core.Platform;
+using UIKit;
+#endif
 
 namespace LifeCertificateApp.UserPages
 {
     public partial class ViewLifeCertificate : ContentPage, IPageLifecycleAware
     {
-        public ViewLifeCertificate()
+        private readonly UserService _UserService;
+        private readonly LifeCertificateViewModel viewModel;
+        private CameraViewModel CameraVM => viewModel.CameraVM;
+        // The popup builds its content from a template, so the viewer it shows is kept here.
+        private readonly SfPdfViewer pdfViewerControl = new SfPdfViewer { IsBookmarkViewVisible = true, IsToolbarVisible = true };
+
+        public ViewLifeCertificate(UserService userService)
         {
 
             InitializeComponent();
+            _UserService = userService;
+            viewModel = new LifeCertificateViewModel();
+            BindingContext = viewModel;
+            viewModel.MessageRaised += message => { popupMessage.HeaderTitle = Title; popupMessage.Message = message; popupMessage.IsOpen = true; };
+            CameraView.photoPreview = imgApplicantPhoto;
+            PdfPopup.ContentTemplate = new DataTemplate(() => pdfViewerControl);
+            PdfPopup.FooterTemplate = CreateClosePopupFooterTemplate();
 
             dataGrid.ItemsSource = viewModel.ObsViewLC;
             Title = "View Life Certficate";
 
+#if IOS || MACCATALYST
+		UIApplication.SharedApplication.SetStatusBarStyle(UIStatusBarStyle.DarkContent, true);
+		DisplayCutoutPadding = DisplayCutoutPadding.Bottom;
+#endif
+		CustomPopup.YesBtnClicked = ReSubmitBtnClicked;
+		CustomPopup.NoBtnClicked = NoBtnClicked;
+            NavigationPage.SetHasNavigationBar(this, true);
+            NavigationPage.SetHasBackButton(this, true);
+
+            // Apply the filter to all text inputs
+            foreach (var entry in new[] { RelationEntry })
+            {
+                entry.ValueKeyPressedEventHandler += NameEntry_ValueKeyPressedEventHandler;
+            }
         }
         private void ButtonSearchUDIDNumber_Clicked(object? sender, EventArgs e)
         {
@@ -169,11 +202,16 @@ namespace LifeCertificateApp.UserPages
         /// <summary>
         /// Keeps IsPageVisible true only while this page is on screen.
         /// </summary>
-        void IPageLifecycleAware.OnAppearing()=>viewModel.LifeCert.IsPageVisible=true;
+        protected override void OnAppearing()=>viewModel.LifeCert.IsPageVisible=true;
         
 
 
-        void IPageLifecycleAware.OnDisappearing()=> viewModel.LifeCert.IsPageVisible=false;
+        protected override void OnDisappearing()=> viewModel.LifeCert.IsPageVisible=false;
+
+        /// <summary>
+        /// Nothing is loaded before a UDID is searched.
+        /// </summary>
+        public Task OnLoaded() => Task.CompletedTask;
         
         
         #endregion
