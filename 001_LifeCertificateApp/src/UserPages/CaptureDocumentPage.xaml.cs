@@ -1,7 +1,6 @@
 using CommunityToolkit.Maui.Core;
 using CommunityToolkit.Maui.Core.Primitives;
 using CommunityToolkit.Maui.Views;
-using Syncfusion.Maui.Toolkit.Popup;
 using LifeCertificateApp.BusinessLogic;
 using FormsApp = Microsoft.Maui.Controls.Application;
 

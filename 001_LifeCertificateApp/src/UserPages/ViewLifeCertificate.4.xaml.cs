@@ -1,3 +1,4 @@
+using LifeCertificateApp.Classes;
 using Syncfusion.Maui.Buttons;
 using Syncfusion.Maui.DataGrid;
 using Syncfusion.Maui.Toolkit.TextInputLayout;
