@@ -1,7 +1,6 @@
 using CommunityToolkit.Maui.Core;
 using CommunityToolkit.Maui.Core.Primitives;
 using CommunityToolkit.Maui.Views;
-using Syncfusion.Maui.Toolkit.Popup;
 using LifeCertificateApp.BusinessLogic;
 using FormsApp = Microsoft.Maui.Controls.Application;
 
@@ -149,17 +148,11 @@ public partial class CaptureDocumentPage : ContentPage
 				{
 					"Photo" => ImageHelper.CompressAndResizeImage(
 						originalBytes, 600, 80,
-						addWatermark: false,
-						addDateTime: false,
-						addBorder: false,
-						makeGreyScale: true),
+						convertToGrayscale: true),
 
 					"Document" => ImageHelper.CompressAndResizeImage(
 						originalBytes, 1024, 65,
-						addWatermark: false,
-						addDateTime: false,
-						addBorder: false,
-						makeGreyScale: true),
+						convertToGrayscale: true),
 
 					_ => originalBytes
 				};
