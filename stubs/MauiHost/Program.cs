@@ -1,0 +1,20 @@
+// The host example: stands in for a phone running the app. It does the platform's part headless
+// (HeadlessPlatform), points the app at the stand-in server, opens the app's window and reads
+// commands from standard input, one a line (Driver.Commands), so a piped script runs a job:
+//   dotnet run --project stubs/LifeCertificateApi --urls http://127.0.0.1:5127
+//   dotnet run --project stubs/MauiHost < script.txt
+using LifeCertificateDA;
+using MauiHost;
+
+// Before any DA class is touched: each copies the base address when first used.
+GeneralSettings.ClientBaseAddress = GeneralSettings.ClientBaseAddressLocal;
+
+var driver = Driver.Start();
+Console.WriteLine($"[Host] window open; commands: {string.Join(", ", Driver.Commands)}");
+for (string? line; (line = Console.ReadLine()) != null && line.Trim() != "quit";)
+{
+    if (line.TrimStart().StartsWith('#')) continue;
+    Console.WriteLine("> " + line);
+    var output = driver.Execute(line);
+    if (output.Length > 0) Console.WriteLine(output);
+}
