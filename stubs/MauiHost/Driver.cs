@@ -107,7 +107,7 @@ public sealed class Driver
         var sb = new StringBuilder($"page {page.GetType().Name} \"{page.Title}\"\n");
         var texts = new List<string>();
         var popups = new List<string>();
-        var tree = (NavigationPage.GetTitleView(page) is { } title ? Tree(title) : []).Concat(Tree(page));
+        var tree = (NavigationPage.GetTitleView(page) is { } title ? Tree(title) : []).Concat(Tree(page)).Distinct();
         foreach (var e in tree)
         {
             if (!string.IsNullOrEmpty(e.StyleId) && page.FindByName(e.StyleId) == e)

@@ -6,8 +6,11 @@
 using LifeCertificateDA;
 using MauiHost;
 
-// Before any DA class is touched: each copies the base address when first used.
+// Before any DA class is touched: each copies the base address when first used. The stand-in
+// server also plays the SMS gateway and the IFSC lookup.
 GeneralSettings.ClientBaseAddress = GeneralSettings.ClientBaseAddressLocal;
+GeneralSettings.SmsGatewayAddress = GeneralSettings.ClientBaseAddressLocal + "sms";
+GeneralSettings.IfscLookupAddress = GeneralSettings.ClientBaseAddressLocal + "ifsc/";
 
 var driver = Driver.Start();
 Console.WriteLine($"[Host] window open; commands: {string.Join(", ", Driver.Commands)}");

@@ -1,0 +1,48 @@
+// Headless test helper: launches the real app (MauiProgram.CreateMauiApp) with the host's platform
+// part (stubs/MauiHost) against the stand-in server, and drives it with the host's commands.
+using System.Globalization;
+using System.Net.Http.Json;
+using System.Resources;
+using System.Text.Json.Nodes;
+using LifeCertificateDA;
+using MauiHost;
+using Microsoft.Extensions.DependencyInjection;
+
+// One app at a time: Application.Current, the UI thread and the settings are process-wide.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public sealed class AppHarness
+{
+    static readonly ResourceManager Strings = new("LifeCertificateApp.Resources.Localization.Strings", typeof(LifeCertificateApp.App).Assembly);
+    public Driver Host { get; }
+
+    public AppHarness()
+    {
+        StubServer.Start();
+        Host = Driver.Start();
+    }
+
+    /// <summary>Runs host commands; returns the last one's output (a failed command fails the test).</summary>
+    public string Do(params string[] commands)
+    {
+        var output = "";
+        foreach (var c in commands) Assert.False((output = Host.Execute(c)).StartsWith('!'), $"{c}: {output}");
+        return output;
+    }
+
+    public string Page => Host.Current.GetType().Name;
+    public T View<T>(string name) where T : class => Host.View<T>(name);
+    public string? LastNotice => Host.Notices.LastOrDefault();
+    public T Service<T>() where T : notnull => Application.Current!.Handler!.MauiContext!.Services.GetRequiredService<T>();
+
+    /// <summary>The app's string for a key in a culture, read from its resources.</summary>
+    public static string Text(string key, string culture) => Strings.GetString(key, CultureInfo.GetCultureInfo(culture))!;
+
+    /// <summary>The OTP of the last SMS the stand-in gateway got for a number.</summary>
+    public static string SmsOtp(string mobile)
+    {
+        using var http = new HttpClient();
+        var sms = http.GetFromJsonAsync<JsonObject>($"{GeneralSettings.SmsGatewayAddress}/last/{mobile}").GetAwaiter().GetResult();
+        return (string)sms!["OTP"]!;
+    }
+}
