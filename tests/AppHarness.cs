@@ -1,19 +1,20 @@
 // Headless test helper: launches the real app (MauiProgram.CreateMauiApp) with the host's platform
 // part (stubs/MauiHost) against the stand-in server, and drives it with the host's commands.
 using System.Globalization;
-using System.Net.Http.Json;
 using System.Resources;
-using System.Text.Json.Nodes;
-using LifeCertificateDA;
 using MauiHost;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui.Controls;
+using Xunit;
 
 // One app at a time: Application.Current, the UI thread and the settings are process-wide.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+namespace LifeCertificateApp.Tests;
+
 public sealed class AppHarness
 {
-    static readonly ResourceManager Strings = new("LifeCertificateApp.Resources.Localization.Strings", typeof(LifeCertificateApp.App).Assembly);
+    static readonly ResourceManager Strings = new("LifeCertificateApp.Resources.Localization.Strings", typeof(App).Assembly);
     public Driver Host { get; }
 
     public AppHarness()
@@ -39,10 +40,5 @@ public sealed class AppHarness
     public static string Text(string key, string culture) => Strings.GetString(key, CultureInfo.GetCultureInfo(culture))!;
 
     /// <summary>The OTP of the last SMS the stand-in gateway got for a number.</summary>
-    public static string SmsOtp(string mobile)
-    {
-        using var http = new HttpClient();
-        var sms = http.GetFromJsonAsync<JsonObject>($"{GeneralSettings.SmsGatewayAddress}/last/{mobile}").GetAwaiter().GetResult();
-        return (string)sms!["OTP"]!;
-    }
+    public static string SmsOtp(string mobile) => StubServer.LastOtp(mobile).GetAwaiter().GetResult()!;
 }

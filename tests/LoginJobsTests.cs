@@ -1,6 +1,10 @@
 // Jobs 1-3 through the real pages: start, choose language, log in.
 using LifeCertificateApp.BusinessLogic.Services;
-using static AppHarness;
+using Microsoft.Maui.Controls;
+using Xunit;
+using static LifeCertificateApp.Tests.AppHarness;
+
+namespace LifeCertificateApp.Tests;
 
 public class LoginJobsTests
 {
