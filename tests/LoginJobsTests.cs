@@ -48,7 +48,7 @@ public class LoginJobsTests
         app.Do("tap ButtonNextPage", "tap ButtonNextPage");
         Assert.Equal("[Error] Invalid Mobile Number!!!", app.LastNotice);
         app.Do("set txtMobileNumber 12345", "tap ButtonNextPage");
-        Assert.Equal("[Error] Mobile Number Must Be Of 10 Digits.", app.LastNotice);
+        Assert.Equal("[Error] Mobile Number Can Only Contain Digits.", app.LastNotice); // the mask pads it with _
         app.Do("set txtMobileNumber 0123456789", "tap ButtonNextPage");
         Assert.Equal("[Error] Mobile Number Cannot Start With Zero.", app.LastNotice);
         Assert.Equal("ViewMobileNumber", app.Page);

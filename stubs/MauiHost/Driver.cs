@@ -114,7 +114,8 @@ public sealed class Driver
             {
                 var open = e.GetType().GetProperty("IsOpen")?.GetValue(e) is true;
                 if (open) popups.Add($"{e.StyleId} {Describe(e)}");
-                sb.Append($"  {e.StyleId,-24} {e.GetType().Name,-20} {Describe(e)}{(Visible(e) || open ? "" : " hidden")}\n");
+                var state = Describe(e) + (Visible(e) || open ? "" : " hidden");
+                sb.Append($"  {e.StyleId,-24} {e.GetType().Name,-20} {state.TrimStart()}\n");
             }
             else if (e is Label { Text: { Length: > 0 } text } && Visible(e)) texts.Add(text);
         }
@@ -141,7 +142,7 @@ public sealed class Driver
         {
             if (e.GetType().GetProperty(name) is not { } p || p.GetIndexParameters().Length > 0) continue;
             var v = p.GetValue(e);
-            if (v is null && name != "Text" && name != "Value") continue;
+            if (v is null && name != "Text" || name == "Value" && $"{v}" == $"{(e as InputView)?.Text}") continue;
             parts.Add(v is string or null ? $"{name}=\"{v}\"" : $"{name}={v}");
             if (name == "SelectedIndex" && e.GetType().GetProperty("ItemsSource")?.GetValue(e) is IEnumerable items)
             {
