@@ -109,13 +109,13 @@ public partial class ViewOTP : ContentPage
     {
         string OTP = GenerateOTP();
         var CurrentUser = _UserService.GetData();
-        CurrentUser.OTP = OTP;
         CurrentUser.OtpGeneratedTime = DateTime.UtcNow;
 
         if (CurrentUser.MobileNumber == "9000000001")
         {
             OTP = "1234";
         }
+        CurrentUser.OTP = OTP;
 
         _UserService.SetData(CurrentUser);
 
