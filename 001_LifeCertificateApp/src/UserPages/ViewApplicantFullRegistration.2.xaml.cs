@@ -1,7 +1,5 @@
 using LifeCertificateDA.ClientData.ApplicantData;
 using LifeCertificateApp.BusinessLogic;
-using Syncfusion.Maui.Inputs.DropDownControls;
-using Syncfusion.Maui.Inputs.DropDownControls.Utils;
 using LifeCertificateApp.Resources.Localization;
 using LifeCertificateDA.ClientData;
 using LifeCertificateClass.ClientData.ApplicantData;
@@ -13,12 +11,8 @@ using GuardianAttachment = LifeCertificateClass.ClientData.ApplicantData.Plain.G
 using System.Globalization;
 using Syncfusion.Maui.PdfViewer;
 using Syncfusion.Pdf;
-using Syncfusion.Pdf.Parsing;
-using Syncfusion.Pdf.Security;
 using Syncfusion.Pdf.Graphics;
-using Syncfusion.Maui.Toolkit.EffectsView;
 using System;
-using Syncfusion.Maui.Core.Carousel;
 using Microsoft.Maui.Controls.Shapes;
 using Syncfusion.Maui.Inputs;
 
