@@ -8,14 +8,20 @@ using LifeCertificateApp.BusinessLogic.Services;
 using LifeCertificateApp.UserPages;
 using LifeCertificateDA.ClientData.ApplicantData;
 using MauiHost;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
 using SkiaSharp;
+using Syncfusion.Maui.Popup;
+using Syncfusion.Maui.Toolkit.BottomSheet;
+using Syncfusion.Maui.Toolkit.TabView;
 using Xunit;
 
 namespace LifeCertificateApp.Tests;
 
 public class RegistrationTests
 {
-    Driver d = null!;
+    AppHarness app = null!;
+    Driver d => app.Host;
     ViewApplicantFullRegistration page = null!;
 
     static string Dob(int years, int days = -1) => DateTime.Today.AddYears(-years).AddDays(days).ToString("dd/MM/yyyy");
@@ -23,20 +29,15 @@ public class RegistrationTests
     /// <summary>Opens the form from Home's "New Registration", as a person does.</summary>
     void Open()
     {
-        StubServer.Start();
-        d = Driver.Start();
+        app = new AppHarness();
         d.Loop.Invoke(() => d.Window.Page = new NavigationPage(new ViewNewHomePage(new UserService())));
         Do("tap btnNewRegistration");
         page = Assert.IsType<ViewApplicantFullRegistration>(d.Current);
     }
 
-    void Do(params string[] lines)
-    {
-        foreach (var line in lines) Assert.Equal("", d.Execute(line));
-    }
-
-    T V<T>(string name) where T : class => d.View<T>(name);
-    int Tab(string name) => (int)d.Loop.Invoke(() => (double)V<object>(name).GetType().GetProperty("SelectedIndex")!.GetValue(V<object>(name))!);
+    void Do(params string[] lines) => app.Do(lines);
+    T V<T>(string name) where T : class => app.View<T>(name);
+    int Tab(string name) => (int)d.Loop.Invoke(() => V<SfTabView>(name).SelectedIndex);
     string Field(string name) => (string)typeof(ViewApplicantFullRegistration).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(page)!;
     List<string> Errors => d.Loop.Invoke(() => ((IEnumerable<string>)((CollectionView)page.FindByName("listViewErrors")).ItemsSource ?? []).ToList());
 
@@ -111,10 +112,10 @@ public class RegistrationTests
         Assert.IsType<PdfViewerSavePage>(d.Current);
         Assert.Contains("Ravi Kulkarni", PdfText(page.ViewModel.PdfVM.PdfStream));
 
-        Do("tap ButtonSave");
-        var popup = V<Element>("popupMessage");
-        Assert.True((bool)popup.GetType().GetProperty("IsOpen")!.GetValue(popup)!);
-        d.Loop.Invoke(() => popup.GetType().GetProperty("IsOpen")!.SetValue(popup, false));
+        var popup = V<SfPopup>("popupMessage");
+        d.Loop.Invoke(() => V<Button>("ButtonSave").SendClicked());          // waits on the success popup
+        Assert.True(SpinWait.SpinUntil(() => d.Loop.Invoke(() => popup.IsOpen), 10000));
+        d.Loop.Invoke(popup.Dismiss);
         Assert.True(d.Loop.Settle());
         Assert.IsType<ViewNewHomePage>(d.Current);
 
@@ -207,7 +208,7 @@ public class RegistrationTests
         Open();
         Do($"set dtDOB {Dob(age)}", "select cmbPurpose 0", "tab tabMain 3", "tab tabDocuments 1", $"set txtDisabilityPercentage {percentage}", "tap ButtonNextPage4");
         Assert.Contains($"eligible of ₹{amount},", page.ViewModel.BottomSheetVM.Message);
-        Assert.True(d.Loop.Invoke(() => V<View>("bottomSheet").IsVisible));
+        Assert.True(d.Loop.Invoke(() => V<SfBottomSheet>("bottomSheet").IsOpen));
     }
 
     [Fact]
