@@ -18,11 +18,37 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
     private bool isFace;
     private byte[] _applicantPhotoBytes;
     private string _applicantPhotoBase64;
-    private string _currentAadhaarSide = "Front", _currentUDIDSide = "Front", _currentSelfVoterIdSide = "Front", _currentGuardianVoterIdSide = "Front";
-    private byte[] _aadhaarFrontBytes, _aadhaarBackBytes, _udidFrontBytes, _udidBackBytes, _selfVoterIdFrontBytes, _selfVoterIdBackBytes, _guardianVoterIdFrontBytes, _guardianVoterIdBackBytes;
-    private string _aadhaarFrontBase64, _aadhaarBackBase64, _udidFrontBase64, _udidBackBase64, _selfVoterIdFrontBase64, _selfVoterIdBackBase64, _guardianVoterIdFrontBase64, _guardianVoterIdBackBase64;
-    private byte[] _incomeCertificateBytes, _medicalCertificateBytes, _bankPassbookBytes, _bonafiedCertificateBytes, _NOCBytes;
-    private string _incomeCertificateBase64, _medicalCertificateBase64, _bankPassbookBase64, _bonafiedCertificateBase64, _NOCBase64;
+    private string _currentAadhaarSide = "Front";
+    private string _currentUDIDSide = "Front";
+    private string _currentSelfVoterIdSide = "Front";
+    private string _currentGuardianVoterIdSide = "Front";
+    private byte[] _aadhaarFrontBytes;
+    private byte[] _aadhaarBackBytes;
+    private byte[] _udidFrontBytes;
+    private byte[] _udidBackBytes;
+    private byte[] _selfVoterIdFrontBytes;
+    private byte[] _selfVoterIdBackBytes;
+    private byte[] _guardianVoterIdFrontBytes;
+    private byte[] _guardianVoterIdBackBytes;
+    private string _aadhaarFrontBase64;
+    private string _aadhaarBackBase64;
+    private string _udidFrontBase64;
+    private string _udidBackBase64;
+    private string _selfVoterIdFrontBase64;
+    private string _selfVoterIdBackBase64;
+    private string _guardianVoterIdFrontBase64;
+    private string _guardianVoterIdBackBase64;
+    private byte[] _incomeCertificateBytes;
+    private byte[] _medicalCertificateBytes;
+    private byte[] _bankPassbookBytes;
+    private byte[] _bonafiedCertificateBytes;
+    private byte[] _NOCBytes;
+    private string _incomeCertificateBase64;
+    private string _medicalCertificateBase64;
+    private string _bankPassbookBase64;
+    private string _bonafiedCertificateBase64;
+    private string _NOCBase64;
+
     #region Page Events
 
 
