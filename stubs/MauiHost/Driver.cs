@@ -13,14 +13,14 @@ public sealed class Driver
         "tap NAME", "tab NAME INDEX", "camera FILE", "back", "wait MS", "quit"];
     static readonly string[] Titles = ["[Error] ", "[Success] ", "[Information] ", "[Alert] ", "[Toast] "];
     static NoticeWriter? tee;
-    int shownNotices;
+    int shownNotices, errorsSeen;
 
     public Window Window { get; }
     public UiLoop Loop => HeadlessPlatform.Loop;
     /// <summary>Console lines written by AlertHelper and Toast since start, oldest first.</summary>
     public List<string> Notices => tee!.Lines;
 
-    Driver(Window window) => Window = window;
+    Driver(Window window) { Window = window; errorsSeen = Loop.Errors.Count; }
 
     /// <summary>Launches the app (MauiProgram.CreateMauiApp) with the headless platform part.</summary>
     public static Driver Start()
@@ -57,7 +57,11 @@ public sealed class Driver
                 case "back": Loop.Invoke(Back); break;
                 default: return $"! unknown command '{parts[0]}'; commands: {string.Join(", ", Commands)}";
             }
-            return Loop.Settle() ? "" : "! the app is still busy";
+            var settled = Loop.Settle();
+            lock (Loop.Errors)
+                if (Loop.Errors.Count > errorsSeen)
+                    return "! the app failed (unhandled): " + Loop.Errors[(errorsSeen = Loop.Errors.Count) - 1].Message;
+            return settled ? "" : "! the app is still busy";
         }
         catch (Exception e)
         {
