@@ -8,7 +8,6 @@ using LifeCertificateApp.BusinessLogic.Services;
 using LifeCertificateApp.UserPages;
 using LifeCertificateDA.ClientData.ApplicantData;
 using MauiHost;
-using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using SkiaSharp;
 using Syncfusion.Maui.Popup;
@@ -51,9 +50,8 @@ public class RegistrationTests
             File.WriteAllBytes(file, bitmap.Encode(SKEncodedImageFormat.Jpeg, 90).ToArray());
         }
         Do($"camera {file}", $"tap {button}");
-        var camera = Assert.IsType<CaptureDocumentPage>(d.Current);
-        d.Loop.Invoke(() => camera.GetVisualTreeDescendants().OfType<Button>().First(b => b.Text == "Take Photo").SendClicked());
-        Assert.True(d.Loop.Settle());
+        Assert.IsType<CaptureDocumentPage>(d.Current);
+        Do("tap ButtonCapture");
         Assert.Same(page, d.Current);
     }
 
