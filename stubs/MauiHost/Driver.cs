@@ -47,7 +47,7 @@ public sealed class Driver
             switch (parts[0])
             {
                 case "": return "";
-                case "show": Loop.Settle(); return Loop.Invoke(Show);
+                case "show": Loop.Settle(waitsForPerson: PopupOpen); return Loop.Invoke(Show);
                 case "wait": Thread.Sleep(int.Parse(Arg(1))); break;
                 case "camera": CameraView.NextCaptureFile = Path.GetFullPath(Arg(1)); return "";
                 case "set": Loop.Invoke(() => SetText(Find(Arg(1)), parts.Length > 2 ? parts[2] : "")); break;
@@ -57,7 +57,7 @@ public sealed class Driver
                 case "back": Loop.Invoke(Back); break;
                 default: return $"! unknown command '{parts[0]}'; commands: {string.Join(", ", Commands)}";
             }
-            var settled = Loop.Settle();
+            var settled = Loop.Settle(waitsForPerson: PopupOpen);
             lock (Loop.Errors)
                 if (Loop.Errors.Count > errorsSeen)
                     return "! the app failed (unhandled): " + Loop.Errors[(errorsSeen = Loop.Errors.Count) - 1].Message;
@@ -96,9 +96,14 @@ public sealed class Driver
             .Invoke(tap, [view, null]);
     }
 
-    /// <summary>The phone's back button: the page may handle it, else the top page is popped.</summary>
+    /// <summary>The current page's open popup (a view with IsOpen true), if any.</summary>
+    Element? OpenPopup() => Tree(Current).FirstOrDefault(e => e.GetType().GetProperty("IsOpen")?.GetValue(e) is true);
+    bool PopupOpen() => Loop.Invoke(() => OpenPopup() != null);
+
+    /// <summary>The phone's back button: it closes an open popup, else the page may handle it, else the top page is popped.</summary>
     void Back()
     {
+        if (OpenPopup() is { } popup) { Set(popup, "IsOpen", false); return; }
         var nav = Window.Page!.Navigation;
         var top = nav.ModalStack.LastOrDefault();
         if (top != null) { if (!top.SendBackButtonPressed()) nav.PopModalAsync(); }
@@ -154,6 +159,7 @@ public sealed class Driver
                 parts.Add(list.All(i => i is string) ? $"[{string.Join("|", list)}]" : $"({list.Count} items)");
             }
         }
+        if (e is ItemsView { ItemsSource: IEnumerable shown }) parts.Add($"[{string.Join(" | ", shown.Cast<object>())}]");
         if (e is VisualElement { IsEnabled: false }) parts.Add("disabled");
         return string.Join(" ", parts);
     }
