@@ -98,7 +98,7 @@ public sealed class Driver
 
     /// <summary>The current page's open popup (a view with IsOpen true), if any.</summary>
     Element? OpenPopup() => Tree(Current).FirstOrDefault(e => e.GetType().GetProperty("IsOpen")?.GetValue(e) is true);
-    bool PopupOpen() => Loop.Invoke(() => OpenPopup() != null);
+    bool PopupOpen() => Loop.Invoke(() => OpenPopup() is { } popup && popup.GetType().GetMethod("ShowAsync") != null);
 
     /// <summary>The phone's back button: it closes an open popup, else the page may handle it, else the top page is popped.</summary>
     void Back()

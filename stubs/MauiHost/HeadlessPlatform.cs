@@ -117,15 +117,16 @@ public sealed class UiLoop : SynchronizationContext
     public void Invoke(Action a) => Invoke(() => { a(); return 0; });
 
     /// <summary>
-    /// Waits until no work is queued and no async handler is running, or the running ones wait for
-    /// the person (waitsForPerson, e.g. an open popup); false on time-out.
+    /// Waits until no work is queued and no async handler is running, or until nothing has been
+    /// queued for half a second while waitsForPerson holds (a handler awaiting an open dialog);
+    /// false on time-out.
     /// </summary>
     public bool Settle(int maxMs = 10000, Func<bool>? waitsForPerson = null)
     {
         var end = Environment.TickCount64 + maxMs;
         for (int quiet = 0; Environment.TickCount64 < end; Thread.Sleep(20))
-            if (Volatile.Read(ref pending) == 0 && (Volatile.Read(ref operations) == 0 || waitsForPerson?.Invoke() == true)) { if (++quiet == 3) return true; }
-            else quiet = 0;
+            if (Volatile.Read(ref pending) != 0) quiet = 0;
+            else if (Volatile.Read(ref operations) == 0 ? ++quiet >= 3 : ++quiet >= 25 && waitsForPerson?.Invoke() == true) return true;
         return false;
     }
 }
