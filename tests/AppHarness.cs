@@ -3,6 +3,7 @@
 using System.Globalization;
 using System.Resources;
 using MauiHost;
+using SkiaSharp;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Controls;
 using Xunit;
@@ -38,6 +39,16 @@ public sealed class AppHarness
 
     /// <summary>The app's string for a key in a culture, read from its resources.</summary>
     public static string Text(string key, string culture) => Strings.GetString(key, CultureInfo.GetCultureInfo(culture))!;
+
+    /// <summary>Writes a small JPEG of one colour to the temp folder, for the camera to deliver; returns its path.</summary>
+    public static string WriteJpeg(string name, SKColor color)
+    {
+        var file = Path.Combine(Path.GetTempPath(), name);
+        using var bitmap = new SKBitmap(64, 48);
+        bitmap.Erase(color);
+        File.WriteAllBytes(file, bitmap.Encode(SKEncodedImageFormat.Jpeg, 90).ToArray());
+        return file;
+    }
 
     /// <summary>The OTP of the last SMS the stand-in gateway got for a number.</summary>
     public static string SmsOtp(string mobile) => StubServer.LastOtp(mobile).GetAwaiter().GetResult()!;

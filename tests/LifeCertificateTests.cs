@@ -20,16 +20,7 @@ public class LifeCertificateTests
 {
     const string Client = "9999999999";
     readonly AppHarness app = new();
-    static readonly string Photo = WriteJpeg();
-
-    static string WriteJpeg()
-    {
-        var file = Path.Combine(Path.GetTempPath(), "lc-applicant.jpg");
-        using var bitmap = new SKBitmap(48, 48);
-        bitmap.Erase(SKColors.Tan);
-        File.WriteAllBytes(file, bitmap.Encode(SKEncodedImageFormat.Jpeg, 90).ToArray());
-        return file;
-    }
+    static readonly string Photo = AppHarness.WriteJpeg("lc-applicant.jpg", SKColors.Tan);
 
     /// <summary>Stores a registration for the mobile number and returns its UDID digits (after "MH").</summary>
     static async Task<string> Register(string mobile = "9000000000")

@@ -43,12 +43,7 @@ public class RegistrationTests
     /// <summary>Points the camera at an image of its own shade, opens the capture page with the button and takes the photo.</summary>
     void Capture(string button, int shade)
     {
-        var file = Path.Combine(Path.GetTempPath(), $"vafr-capture-{shade}.jpg");
-        using (var bitmap = new SKBitmap(64, 48))
-        {
-            bitmap.Erase(new SKColor((byte)(shade * 20), (byte)(255 - shade * 20), 90));
-            File.WriteAllBytes(file, bitmap.Encode(SKEncodedImageFormat.Jpeg, 90).ToArray());
-        }
+        var file = AppHarness.WriteJpeg($"vafr-capture-{shade}.jpg", new SKColor((byte)(shade * 20), (byte)(255 - shade * 20), 90));
         Do($"camera {file}", $"tap {button}");
         Assert.IsType<CaptureDocumentPage>(d.Current);
         Do("tap ButtonCapture");
