@@ -23,7 +23,7 @@ public class LifeCertificateTests
     static readonly string Photo = AppHarness.WriteJpeg("lc-applicant.jpg", SKColors.Tan);
 
     /// <summary>Stores a registration for the mobile number and returns its UDID digits (after "MH").</summary>
-    static async Task<string> Register(string mobile = "9000000000")
+    static async Task<string> Register(string mobile = "9000000000", string? ifsc = "SBIN0000123", List<ApplicantAttachment>? attachments = null)
     {
         var digits = Random.Shared.NextInt64(1_000_000_000_000_000, 9_999_999_999_999_999).ToString();
         var saved = await ApplicantFullDA.Insert(new ApplicantFull
@@ -32,10 +32,10 @@ public class LifeCertificateTests
             {
                 ApplicantName = "Asha Patil", DateOfBirth = new DateTime(1980, 5, 15), Address = "12 MG Road", MobileNumber = mobile,
                 UDIDNumber = "MH" + digits, DisabilityPercentage = 45, DisabilityTypeName = "Locomotor", ClientMobileNumber = Client,
-                BankIFSCCode = "SBIN0000123", BankName = "State Bank of India",
+                BankIFSCCode = ifsc, BankName = "State Bank of India",
                 FaceImage = "data:image/jpeg;base64," + Convert.ToBase64String(File.ReadAllBytes(Photo)),
             },
-            ApplicantAttachments = [], Guardian = new Guardian(), GuardianAttachments = [],
+            ApplicantAttachments = attachments ?? [], Guardian = new Guardian(), GuardianAttachments = [],
         });
         Assert.True(saved.Applicant!.Id > 0);
         return digits;
@@ -79,6 +79,16 @@ public class LifeCertificateTests
         var saved = Assert.Single(await ApplicationDA.GetAll(Client, "MH" + udid));
         Assert.Equal(DateTime.Now.ToString("MMMM yyyy", CultureInfo.InvariantCulture), saved.MonthName);
         Assert.Equal("Asha Patil", saved.ApplicantName);
+    }
+
+    [Fact]
+    public async Task The_registration_form_is_made_for_a_record_without_IFSC_or_UDID_expiry_type()
+    {
+        var udid = await Register(ifsc: null, attachments: [new ApplicantAttachment { AttachmentTypeName = "UDID Card Front", AttachmentNumber = "MH0000" }]);
+        LogIn();
+        app.Do("tap btnLifeCertificate", $"set txtUDIDNo {udid}", "tap ButtonSearchUDIDNumber", "tap ButtonShowPdf");
+        var pdfPopup = app.View<SfPopup>("PdfPopup");
+        Assert.True(app.Host.Loop.Invoke(() => pdfPopup.IsOpen && pdfPopup.GetVisualTreeDescendants().OfType<SfPdfViewer>().Single().PageCount > 0));
     }
 
     [Fact]
@@ -130,13 +140,18 @@ public class LifeCertificateTests
         var d = app.Host;
         d.Loop.Invoke(() => d.Window.Page = new NavigationPage(new ViewDocuments(new UserService())));
         Assert.Contains("DOC-1", app.Do("show"));
-        d.Loop.Invoke(() =>
+        void TapRow(string number) => d.Loop.Invoke(() =>
         {
             var row = app.View<SfDataGrid>("dataGrid").GetVisualTreeDescendants().OfType<View>()
-                .First(v => v.GestureRecognizers.OfType<TapGestureRecognizer>().Any());
+                .First(v => v.GestureRecognizers.OfType<TapGestureRecognizer>().Any() && v.BindingContext is LifeCertificateClass.ClientData.Plain.Document { DocumentNumber: var n } && n == number);
             var tap = row.GestureRecognizers.OfType<TapGestureRecognizer>().First();
             tap.Command.Execute(tap.CommandParameter);
         });
+        TapRow("DOC-3");                                                    // its PDF is not uploaded yet
+        d.Loop.Settle();
+        Assert.Equal("[Error] PDF not Available!!!", app.LastNotice);
+        Assert.Equal("ViewDocuments", app.Page);
+        TapRow("DOC-1");
         d.Loop.Settle();
         Assert.Equal("PdfViewerPage", app.Page);
         Assert.True(app.View<SfPdfViewer>("PdfViewer").PageCount > 0);

@@ -64,6 +64,20 @@ public class LoginJobsTests
     }
 
     [Fact]
+    public void Three_wrong_OTPs_expire_the_code()
+    {
+        var app = new AppHarness();
+        app.Do("tap ButtonNextPage", "set txtMobileNumber 9876543211", "tap ButtonNextPage");
+        var otp = SmsOtp("9876543211");
+        var wrong = otp == "1000" ? "1001" : "1000";
+        app.Do($"set txtOTP {wrong}", "tap ButtonNextPage", "tap ButtonNextPage");
+        Assert.Equal("[Error] Invalid OTP. Please re-enter.", app.LastNotice);
+        app.Do("tap ButtonNextPage", $"set txtOTP {otp}", "tap ButtonNextPage");
+        Assert.Equal("[Error] OTP has expired. Please request a new one.", app.LastNotice);
+        Assert.Equal("ViewOTP", app.Page);
+    }
+
+    [Fact]
     public void OTP_expires_after_10_minutes_and_Resend_after_the_countdown_sends_one_that_works()
     {
         var app = new AppHarness();

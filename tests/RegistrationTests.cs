@@ -184,6 +184,35 @@ public class RegistrationTests
         Do($"select cmbPurpose {1 - scholarship}", "check chkLocalResident true");
         Assert.False(vm.BonafiedRequired);
         Assert.False(vm.NOCRequired);
+
+        Do("set txtGuardianName Meera Patil");                              // a minor's guardian is kept with the form
+        Capture("btnOpenApplicantPopup", 1);
+        var service = (ApplicantFullService)typeof(ViewApplicantFullRegistration).GetField("_ApplicantFullService", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(page)!;
+        Assert.Equal("Meera Patil", service.GetData().Guardian!.GuardianName);
+    }
+
+    [Fact]
+    public void A_photo_is_turned_upright_by_its_orientation_tag()
+    {
+        using var source = new SKBitmap(64, 48);
+        using (var canvas = new SKCanvas(source)) { canvas.Clear(SKColors.Blue); canvas.DrawRect(0, 0, 32, 48, new SKPaint { Color = SKColors.Red }); }
+        var jpeg = source.Encode(SKEncodedImageFormat.Jpeg, 95).ToArray();
+        SKBitmap Upright(byte orientation)
+        {
+            // An EXIF segment holding only the orientation tag, put after the JPEG's start marker.
+            byte[] exif = [0xFF, 0xE1, 0, 34, (byte)'E', (byte)'x', (byte)'i', (byte)'f', 0, 0, (byte)'M', (byte)'M', 0, 42, 0, 0, 0, 8,
+                           0, 1, 0x01, 0x12, 0, 3, 0, 0, 0, 1, 0, orientation, 0, 0, 0, 0, 0, 0];
+            var tagged = jpeg[..2].Concat(exif).Concat(jpeg[2..]).ToArray();
+            return BusinessLogic.ImageHelper.FixOrientation(SKBitmap.Decode(tagged), tagged);
+        }
+        bool Red(SKColor c) => c.Red > 200 && c.Blue < 60;
+
+        using var turned = Upright(6);                                      // turned a quarter: the left half goes on top
+        Assert.Equal((48, 64), (turned.Width, turned.Height));
+        Assert.True(Red(turned.GetPixel(2, 2)) && !Red(turned.GetPixel(45, 61)));
+        using var upsideDown = Upright(3);
+        Assert.Equal((64, 48), (upsideDown.Width, upsideDown.Height));
+        Assert.True(!Red(upsideDown.GetPixel(2, 2)) && Red(upsideDown.GetPixel(61, 45)));
     }
 
     [Theory]
@@ -195,7 +224,7 @@ public class RegistrationTests
     [InlineData(18, 40, 2000)]
     [InlineData(18, 79, 2000)]
     [InlineData(60, 80, 3000)]
-    [InlineData(1, 40, 2000)]                                              // under 2 falls to the last bands
+    [InlineData(1, 40, 500)]                                               // under 2 is in the youngest band
     public void Leaving_the_UDID_tab_shows_the_amount_for_age_and_percentage(int age, int percentage, int amount)
     {
         Open();

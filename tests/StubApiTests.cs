@@ -4,6 +4,8 @@ using LifeCertificateDA;
 using LifeCertificateDA.ClientData;
 using LifeCertificateDA.ClientData.ApplicantData;
 using LifeCertificateDA.Master;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 using Xunit;
 
 namespace LifeCertificateApp.Tests;
@@ -61,7 +63,32 @@ public class StubApiTests
         Assert.Null((await BankBranchDetailDA.GetByIFSC("ABCD0999999")).BANK);
         await SmsDA.SendSmsAsync("9876500001", "4821");
         Assert.Equal("4821", await StubServer.LastOtp("9876500001"));
+        await SmsDA.SendSmsAsync("+919876500002", "5932");                  // the '+' reaches the gateway as a '+'
+        Assert.Equal("5932", await StubServer.LastOtp("+919876500002"));
         Assert.True(await FaceDetectionDA.ValidateFaceDetectionAsync("data:image/jpeg;base64," + Jpeg));
         Assert.False(await FaceDetectionDA.ValidateFaceDetectionAsync("bm90IGFuIGltYWdl"));
+    }
+
+    [Fact]
+    public async Task Lists_and_lookups_come_back_empty_when_the_server_answers_an_error()
+    {
+        await using var failing = WebApplication.Create(["--urls", "http://127.0.0.1:5128"]);
+        failing.Run(context => { context.Response.StatusCode = 500; return context.Response.WriteAsync("An error has occurred."); });
+        await failing.StartAsync();
+        var saved = (PurposeDA.BaseURL, ApplicationStatusDA.BaseURL, DocumentStatusDA.BaseURL, ClientStatusDA.BaseURL);
+        PurposeDA.BaseURL = ApplicationStatusDA.BaseURL = DocumentStatusDA.BaseURL = ClientStatusDA.BaseURL = "http://127.0.0.1:5128/";
+        try
+        {
+            Assert.Empty(await PurposeDA.GetAll());
+            Assert.Empty(await ApplicationStatusDA.GetAll());
+            Assert.Empty(await DocumentStatusDA.GetAll());
+            Assert.Equal(0, (await DocumentStatusDA.GetByValue("Active")).Id);
+            Assert.Empty(await ClientStatusDA.GetAll());
+            Assert.Equal(0, (await ClientStatusDA.GetByValue("Active")).Id);
+        }
+        finally
+        {
+            (PurposeDA.BaseURL, ApplicationStatusDA.BaseURL, DocumentStatusDA.BaseURL, ClientStatusDA.BaseURL) = saved;
+        }
     }
 }

@@ -45,9 +45,10 @@ public static class AlertHelper
             var intent = new Android.Content.Intent(Settings.ActionManageOverlayPermission,
                 Android.Net.Uri.Parse("package:" + context.PackageName));
             context.StartActivity(intent);
-            // This is a fixed 5 second pause with no check of the result; if permission is still
-            // not granted, adding an ApplicationOverlay window below can throw.
+            // A fixed 5 second pause; if permission is still not granted, the notice is dropped,
+            // since adding an ApplicationOverlay window below would throw.
             await Task.Delay(5000); // Wait for permission
+            if (!Settings.CanDrawOverlays(context)) return;
         }
 
         // Views and the window manager must be touched on the UI thread. This call returns before
@@ -111,7 +112,7 @@ public static class AlertHelper
                     ViewGroup.LayoutParams.WrapContent
                 ),
 
-                Text = message,
+                Text = title + "\n" + message,
                 TextSize = 18,
                 Typeface = Typeface.DefaultBold,
                 TextAlignment = TextAlignment.Center

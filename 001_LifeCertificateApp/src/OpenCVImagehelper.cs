@@ -32,7 +32,7 @@ public static class OpenCvImageHelper
             Cv2.Resize(src, src, new Size(newWidth, newHeight), 0, 0, InterpolationFlags.Linear);
 
             // --- Work on a clone for grayscale effects ---
-            Mat enhanced = src.Clone();
+            using Mat enhanced = src.Clone();
 
             // EqualizeHist accepts only single-channel images, so contrast is enhanced only after
             // a grayscale decode.
@@ -44,7 +44,7 @@ public static class OpenCvImageHelper
             if (despeckle)
             {
                 // A 2x2 opening removes bright specks smaller than the kernel before encoding.
-                var kernel = Cv2.GetStructuringElement(MorphShapes.Rect, new Size(2, 2));
+                using var kernel = Cv2.GetStructuringElement(MorphShapes.Rect, new Size(2, 2));
                 Cv2.MorphologyEx(enhanced, enhanced, MorphTypes.Open, kernel);
             }
 

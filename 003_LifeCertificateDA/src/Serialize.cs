@@ -13,11 +13,11 @@ namespace LifeCertificateDA
         public static async Task<HttpResponseMessage> SaveData(string Verb, string JSON, string BaseAddress, string APIURL)
         {
             //Stuff the Newtonsoft data into StringContent.
-            StringContent Content = new StringContent(JSON, Encoding.UTF8, "application/json");
+            using StringContent Content = new StringContent(JSON, Encoding.UTF8, "application/json");
 
             //New up an HttpResponseMessage to hold and manipulate the HTTP Request Response.
             HttpResponseMessage reponse = null;
-            HttpClient Client = new HttpClient();
+            using HttpClient Client = new HttpClient();
             Client.BaseAddress = new Uri(BaseAddress);
 
             //Perform the http request on the url API endpoint passing in the Content.
@@ -44,10 +44,10 @@ namespace LifeCertificateDA
         /// </summary>
         public static async Task<string> GetData( string APIURL)
         {
-            HttpClient Client = new HttpClient();
+            using HttpClient Client = new HttpClient();
 
             //Perform the http GET on the url API endpoint.
-            HttpResponseMessage reponse = await Client.GetAsync(APIURL);
+            using HttpResponseMessage reponse = await Client.GetAsync(APIURL);
 
 
             string result = await reponse.Content.ReadAsStringAsync();

@@ -21,10 +21,10 @@ namespace LifeCertificateDA
         /// </summary>
         public static async Task<string> SendSmsAsync(string mobileNumber, string OTP)
         {
-            // mobileNumber and OTP are inserted without URL encoding, so any '&', '#' or space in
-            // them changes the query string the gateway receives.
+            // mobileNumber and OTP are URL-encoded, so an '&', '#' or space in them stays inside
+            // their own query values.
             string url = $"{GeneralSettings.SmsGatewayAddress}?" +
-             $"username=YOUR_USERNAME&apikey=YOUR_API_KEY&senderid=SENDER&templateid=YOUR_TEMPLATE_ID&mobile={mobileNumber}&message=Dear Customer, Your OTP for Login is {OTP}.Use this OTP to Validate, Thank you.Regards, CIVICORP";
+             $"username=YOUR_USERNAME&apikey=YOUR_API_KEY&senderid=SENDER&templateid=YOUR_TEMPLATE_ID&mobile={Uri.EscapeDataString(mobileNumber)}&message=Dear Customer, Your OTP for Login is {Uri.EscapeDataString(OTP)}.Use this OTP to Validate, Thank you.Regards, CIVICORP";
             using (HttpClientHandler handler = new HttpClientHandler())
             {
                 using (var client = new HttpClient(handler))

@@ -18,7 +18,7 @@ namespace LifeCertificateDA
         /// </summary>
         public static async Task<string> GetCurrentVersion()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/CurrentVersion";
             HttpResponseMessage response = await client.GetAsync(URL);

@@ -10,6 +10,8 @@ public class ImageHelper
         // When orientation is not fixed, fixedBitmap is the decoded original and is disposed by
         // its using block.
         var fixedBitmap = fixOrientation ? ImageHelper.FixOrientation(original, imageBytes) : original;
+        // A rotated copy is a new bitmap of its own, disposed here.
+        using var rotatedBitmap = fixedBitmap != original ? fixedBitmap : null;
 
         // Never upscales: images narrower than maxWidth keep their width and get scale 1.
         int newWidth = Math.Min(maxWidth, fixedBitmap.Width);
@@ -140,8 +142,7 @@ static SKBitmap ToGrayscale(SKBitmap source)
         int newWidth = (int)(image.Width * 0.8);
         int newHeight = (int)(image.Height * 0.8);
 
-        // The caller owns scaledBitmap's lifetime; it is not disposed in this method.
-        var scaledBitmap = new SKBitmap(newWidth, newHeight, isOpaque: false);
+        using var scaledBitmap = new SKBitmap(newWidth, newHeight, isOpaque: false);
         using (var canvas = new SKCanvas(scaledBitmap))
         {
             canvas.DrawBitmap(image, new SKRect(0, 0, newWidth, newHeight));
@@ -189,25 +190,41 @@ static SKBitmap ToGrayscale(SKBitmap source)
             if (origin == SKEncodedOrigin.TopLeft)
                 return bitmap; // No orientation needed
 
-            // Width and height are swapped for every non-TopLeft origin, which suits 90 and 270
-            // degree turns.
-            var newBitmap = new SKBitmap(bitmap.Height, bitmap.Width);
+            // Width and height are swapped only for the origins that turn the image by 90 or 270
+            // degrees; the bitmap is drawn at its own size about the centre, then turned or mirrored.
+            bool swap = origin is SKEncodedOrigin.RightTop or SKEncodedOrigin.LeftBottom or SKEncodedOrigin.LeftTop or SKEncodedOrigin.RightBottom;
+            var newBitmap = swap ? new SKBitmap(bitmap.Height, bitmap.Width) : new SKBitmap(bitmap.Width, bitmap.Height);
             using (var canvas = new SKCanvas(newBitmap))
             {
+                canvas.Translate(newBitmap.Width / 2f, newBitmap.Height / 2f);
                 switch (origin)
                 {
                     case SKEncodedOrigin.RightTop:
-                        canvas.RotateDegrees(90, newBitmap.Width / 2, newBitmap.Height / 2);
+                        canvas.RotateDegrees(90);
                         break;
                     case SKEncodedOrigin.LeftBottom:
-                        canvas.RotateDegrees(270, newBitmap.Width / 2, newBitmap.Height / 2);
+                        canvas.RotateDegrees(270);
                         break;
                     case SKEncodedOrigin.BottomRight:
-                        canvas.RotateDegrees(180, newBitmap.Width / 2, newBitmap.Height / 2);
+                        canvas.RotateDegrees(180);
+                        break;
+                    case SKEncodedOrigin.TopRight:
+                        canvas.Scale(-1, 1);
+                        break;
+                    case SKEncodedOrigin.BottomLeft:
+                        canvas.Scale(1, -1);
+                        break;
+                    case SKEncodedOrigin.LeftTop:
+                        canvas.RotateDegrees(90);
+                        canvas.Scale(1, -1);
+                        break;
+                    case SKEncodedOrigin.RightBottom:
+                        canvas.RotateDegrees(90);
+                        canvas.Scale(-1, 1);
                         break;
                 }
 
-                canvas.DrawBitmap(bitmap, new SKRect(0, 0, newBitmap.Width, newBitmap.Height));
+                canvas.DrawBitmap(bitmap, -bitmap.Width / 2f, -bitmap.Height / 2f);
                 canvas.Flush();
             }
 

@@ -378,9 +378,8 @@ namespace LifeCertificateApp.BusinessLogic
             DrawText("Disability Type", applicant.DisabilityTypeName);
             DrawText("Scheme", applicant.SchemeName);
             DrawText("Purpose", applicant.PurposeName);
-            // This ToUpper call has no null guard. A null BankIFSCCode throws here, whereas
-            // DrawText itself tolerates null values.
-            DrawText("IFSC", applicant.BankIFSCCode.ToUpper());
+            // A null BankIFSCCode passes through as null, which DrawText prints as empty.
+            DrawText("IFSC", applicant.BankIFSCCode?.ToUpper());
             DrawText("Bank", applicant.BankName);
             DrawText("Branch", applicant.BranchName);
             DrawText("Account No", applicant.BankAcNo);
@@ -433,9 +432,8 @@ namespace LifeCertificateApp.BusinessLogic
                             ag.DrawString("Disability %:", fontLabel, PdfBrushes.Black, new PointF(margin, attY));
                             ag.DrawString(applicant.DisabilityPercentage.ToString() ?? "", fontValue, PdfBrushes.Black, new PointF(margin + 160, attY));
                             // The UDID expiry row appears only when the front's expiry type
-                            // contains "Temporary". If ExpiryTypeName is null, Contains throws,
-                            // and nothing in this method catches it.
-                            if (front.ExpiryTypeName.Contains("Temporary"))
+                            // contains "Temporary"; a null ExpiryTypeName leaves it out.
+                            if (front.ExpiryTypeName?.Contains("Temporary") == true)
                             {
                                 attY += 25;
                                 ag.DrawString("UDID Card Expiry Date:", fontLabel, PdfBrushes.Black, new PointF(margin, attY));

@@ -475,9 +475,9 @@ namespace LifeCertificateApp.BusinessLogic
                 return false;
             }
 
-            // With the default maxLength of 10, a value above int.MaxValue such as "9999999999"
-            // passes the earlier checks and makes Convert.ToInt32 throw an OverflowException.
-            if (Convert.ToInt32(input) < MinValue)
+            // Read as a long, so a ten-digit value above int.MaxValue such as "9999999999" is
+            // compared rather than overflowing.
+            if (Convert.ToInt64(input) < MinValue)
             {
                 errorMessage = $"{ValidationFieldName} Less than {MinValue}.";
                 return false;
@@ -516,8 +516,8 @@ namespace LifeCertificateApp.BusinessLogic
                 return false;
             }
 
-            // The same overflow applies here for ten-digit values above int.MaxValue.
-            if (Convert.ToInt32(input) > MaxValue)
+            // Read as a long here too, for ten-digit values above int.MaxValue.
+            if (Convert.ToInt64(input) > MaxValue)
             {
                 errorMessage = $"{ValidationFieldName} Greater than {MaxValue}.";
                 return false;
@@ -557,8 +557,8 @@ namespace LifeCertificateApp.BusinessLogic
                 return false;
             }
 
-            // The same overflow applies here for ten-digit values above int.MaxValue.
-            if (Convert.ToInt32(input) > MaxValue || Convert.ToInt32(input) < MinValue)
+            // Read as a long here too, for ten-digit values above int.MaxValue.
+            if (Convert.ToInt64(input) > MaxValue || Convert.ToInt64(input) < MinValue)
             {
                 errorMessage = $"{ValidationFieldName} Not Between {MinValue} and {MaxValue}.";
                 return false;

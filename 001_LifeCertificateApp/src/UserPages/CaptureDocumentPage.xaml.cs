@@ -123,7 +123,8 @@ public partial class CaptureDocumentPage : ContentPage
 	{
 		try
 		{
-			ShimmerLoading.IsVisible=true;
+			// The camera may raise MediaCaptured off the UI thread, so the view is touched there.
+			await MainThread.InvokeOnMainThreadAsync(() => ShimmerLoading.IsVisible=true);
 			if (e?.Media == null)
 			{
 				await MainThread.InvokeOnMainThreadAsync(() => 

@@ -460,7 +460,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
 
         // Eighteen is the cut-off for the voter ID and the guardian block alike. An unparseable
         // date of birth makes GetAgeInYears return 0, so it counts as a minor: no self voter ID,
-        // and an empty guardian.
+        // and the guardian's details are taken.
         if (GetAgeInYears(dtDOB.Text) >= 18)
         {
             var applicantAttachment3 = new ApplicantAttachment
@@ -499,9 +499,9 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
             applicantAttachments.Add(applicantAttachment6);
         }
 
-        // The age test is repeated here with the same text and the same cut-off, so the guardian
-        // section always matches the self voter ID choice made above.
-        if (GetAgeInYears(dtDOB.Text) >= 18)
+        // The age test is repeated here with the same text and the same cut-off: a minor, who gave
+        // no self voter ID above, gives the guardian's details instead.
+        if (GetAgeInYears(dtDOB.Text) < 18)
         {
             var guardian = new Guardian
             {
@@ -527,7 +527,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
         }
         else
         {
-            // For an applicant under 18 an empty Guardian is still set, with empty strings and an
+            // For an applicant of 18 or older an empty Guardian is still set, with empty strings and an
             // empty attachment list, so applicantFull.Guardian and GuardianAttachments are never
             // null when handed on.
             var guardian = new Guardian

@@ -235,7 +235,8 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                         await Task.Delay(100); // Add small delay
                         MainThread.BeginInvokeOnMainThread(() =>
                         {
-                            tabMain.SelectedIndex = 1;
+                            // Back the way the forward route came: minors through the guardian tab.
+                            tabMain.SelectedIndex = Is18OrOlder(dtDOB.Text) ? 1 : 2;
                         });
                     });
                     break;
@@ -475,10 +476,9 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                         await AlertHelper.ShowMessage("Please Select Purpose!!!", MessageType.Error);
                         return;
                     }
-                    // Benefit bands by age. Ages 2 to 12 get ₹500 and ages 13 to 17 get ₹1000,
-                    // both only at 40–100%. Any other age, including 0 and 1, falls through to the
-                    // last set of bands.
-                    if (getAge > 1 && getAge < 13)
+                    // Benefit bands by age. Ages 0 to 12 get ₹500 and ages 13 to 17 get ₹1000,
+                    // both only at 40–100%. Adults fall through to the last set of bands.
+                    if (getAge >= 0 && getAge < 13)
                     {
                         if (percentage >= 40 && percentage <= 100)
                         {

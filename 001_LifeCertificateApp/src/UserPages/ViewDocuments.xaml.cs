@@ -100,16 +100,18 @@ public partial class ViewDocuments : ContentPage, IPageLifecycleAware
     }
 
     /// <summary>
-    /// Accepts raw base64 or a data URI; everything after the first comma is decoded. Throws on
-    /// null input or on text that is not valid base64, so callers must pass a non-null payload.
+    /// Accepts raw base64 or a data URI; everything after the first comma is decoded. Returns
+    /// null for a missing payload or text that is not valid base64.
     /// </summary>
     public static Stream Base64ToStream(string base64WithHeader)
     {
+        if (string.IsNullOrEmpty(base64WithHeader)) return null;
         // Remove the metadata if present (e.g. "data:application/pdf;base64,")
         string base64 = base64WithHeader.Contains(",")
             ? base64WithHeader.Substring(base64WithHeader.IndexOf(",") + 1)
             : base64WithHeader;
 
+        if (!Convert.TryFromBase64String(base64, new byte[base64.Length], out _)) return null;
         byte[] fileBytes = Convert.FromBase64String(base64);
         return new MemoryStream(fileBytes);
     }

@@ -18,6 +18,8 @@ public partial class ViewOTP : ContentPage
     private readonly UserService _UserService;
     private Timer _timer;
     private int _countdown = 30;
+    // Wrong codes entered for the current OTP; the third one expires it until a resend.
+    private int _wrongOtpAttempts;
     LifeCertificateClass.Services.User CurrentUser = new LifeCertificateClass.Services.User();
     public ViewOTP(UserService userService)
     {
@@ -38,7 +40,7 @@ public partial class ViewOTP : ContentPage
 
 
         bool isOtpMatch = user.OTP == txtOTP.Value;
-        bool isOtpNotExpired = (DateTime.UtcNow - user.OtpGeneratedTime).TotalMinutes <= 10;
+        bool isOtpNotExpired = (DateTime.UtcNow - user.OtpGeneratedTime).TotalMinutes <= 10 && _wrongOtpAttempts < 3;
 
         if (isOtpMatch && isOtpNotExpired)
         {
@@ -64,6 +66,7 @@ public partial class ViewOTP : ContentPage
         }
         else
         {
+            _wrongOtpAttempts++;
             await AlertHelper.ShowMessage("Invalid OTP. Please re-enter.", MessageType.Error, 5);
         }
         ShimmerLoading.IsVisible = false;
@@ -110,6 +113,7 @@ public partial class ViewOTP : ContentPage
         string OTP = GenerateOTP();
         var CurrentUser = _UserService.GetData();
         CurrentUser.OtpGeneratedTime = DateTime.UtcNow;
+        _wrongOtpAttempts = 0;
 
         if (CurrentUser.MobileNumber == "9000000001")
         {

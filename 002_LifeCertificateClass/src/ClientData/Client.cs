@@ -23,15 +23,15 @@ namespace LifeCertificateClass.ClientData
         /// Type, status and city keys are all required decimals, so each must point at an existing
         /// row.
         /// </summary>
-        [ForeignKey("ClientTypes")]
+        [ForeignKey("ClientType")]
         public decimal ClientTypeId { get; set; }
         public ClientType? ClientType { get; set; }
 
-        [ForeignKey("ClientStatuses")]
+        [ForeignKey("ClientStatus")]
         public decimal ClientStatusId { get; set; }
         public LifeCertificateClass.Master.ClientStatus? ClientStatus { get; set; }
 
-        [ForeignKey("Cities")]
+        [ForeignKey("City")]
         public decimal CityId { get; set; }
         public City? City { get; set; }   
     }

@@ -23,18 +23,18 @@ namespace LifeCertificateClass.ClientData
         public DateTime LastUpdateDate { get; set; }
         public String? DocumentUrl { get; set; }
 
-        [ForeignKey("DocumentTypes")]
+        [ForeignKey("DocumentType")]
         public decimal DocumentTypeId { get; set; }
         public DocumentType? DocumentType { get; set; }
 
-        [ForeignKey("DocumentStatuses")]
+        [ForeignKey("DocumentStatus")]
         public decimal DocumentStatusId { get; set; }
         public DocumentStatus? DocumentStatus { get; set; }
 
         /// <summary>
         /// Every document needs a staff key, since decimal cannot be null.
         /// </summary>
-        [ForeignKey("Staffs")]
+        [ForeignKey("Staff")]
         public decimal StaffId { get; set; }
         public Staff? Staff { get; set; }
     }

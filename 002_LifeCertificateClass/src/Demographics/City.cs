@@ -16,9 +16,9 @@ namespace LifeCertificateClass.Demographics
         public String? PinCode { get; set; }
 
         /// <summary>
-        /// Attribute names the table; the navigation is State below.
+        /// Attribute names the navigation, State below.
         /// </summary>
-        [ForeignKey("States")]
+        [ForeignKey("State")]
         public decimal StateId { get; set; }
         public State? State { get; set; }
     }

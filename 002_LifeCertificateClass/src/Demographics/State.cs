@@ -14,7 +14,7 @@ namespace LifeCertificateClass.Demographics
         public String? StateName { get; set; }
         public String? StateAbbr { get; set; }
 
-        [ForeignKey("Countries")]
+        [ForeignKey("Country")]
         public decimal CountryId { get; set; }
         public Country? Country { get; set; }
     }

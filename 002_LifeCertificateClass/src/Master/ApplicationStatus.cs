@@ -20,9 +20,9 @@ namespace LifeCertificateClass.Master
         public String? ApplicationStatusName { get; set; }
 
         /// <summary>
-        /// Names the referenced table, not the navigation property below.
+        /// Names the navigation property below.
         /// </summary>
-        [ForeignKey("StaffLevels")]
+        [ForeignKey("StaffLevel")]
         public decimal StaffLevelId { get; set; }
         public StaffLevel? StaffLevel { get; set; }
     }

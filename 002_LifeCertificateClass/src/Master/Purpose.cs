@@ -15,7 +15,7 @@ namespace LifeCertificateClass.Master
         /// <summary>
         /// Required key, since a decimal cannot be null.
         /// </summary>
-        [ForeignKey("Departments")]
+        [ForeignKey("Department")]
         public decimal DepartmentId { get; set; }
         public Department? Department { get; set; }
     }

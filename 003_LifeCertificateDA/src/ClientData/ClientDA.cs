@@ -83,7 +83,7 @@ namespace LifeCertificateDA.ClientData
         /// </summary>
         public static async Task<List<Client>> GetAll()
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/All";
             var response = await client.GetAsync(url);
@@ -102,7 +102,7 @@ namespace LifeCertificateDA.ClientData
         /// </summary>
         public static async Task<List<Client>> GetAllByStatus(string ClientStatusName)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/allByStatus/{ClientStatusName}";
             var response = await client.GetAsync(url);
@@ -120,7 +120,7 @@ namespace LifeCertificateDA.ClientData
         /// </summary>
         public static async Task<Client> GetByValue(string ClientMobile)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/value/" + ClientMobile;
             var response = await client.GetAsync(url);
@@ -136,7 +136,7 @@ namespace LifeCertificateDA.ClientData
 
         public static async Task<Client> GetById(long Id)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/{Id}";
             var response = await client.GetAsync(url);

@@ -83,7 +83,7 @@ namespace LifeCertificateDA.ClientData
         /// </summary>
         public static async Task<List<Document>> GetAll(string ClientMobileNumber)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/All/" + ClientMobileNumber;
             var response = await client.GetAsync(url);
@@ -101,7 +101,7 @@ namespace LifeCertificateDA.ClientData
         /// </summary>
         public static async Task<List<Document>> GetAllByStatus(string ClientMobileNumber, string DocumentStatusName)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/allByStatus/" + ClientMobileNumber + "/" + DocumentStatusName;
             var response = await client.GetAsync(url);
@@ -120,7 +120,7 @@ namespace LifeCertificateDA.ClientData
         /// </summary>
         public static async Task<List<Document>> GetAllByType(string ClientMobileNumber, string DocumentTypeName)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/allByType/" + ClientMobileNumber + "/" + DocumentTypeName;
             var response = await client.GetAsync(url);
@@ -139,7 +139,7 @@ namespace LifeCertificateDA.ClientData
         /// </summary>
         public static async Task<List<Document>> GetAllByStaffMobileNumber(string ClientMobileNumber, string StaffMobileNumber)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/allByStaffMobileNumber/" + ClientMobileNumber + "/" + StaffMobileNumber;
             var response = await client.GetAsync(url);
@@ -158,7 +158,7 @@ namespace LifeCertificateDA.ClientData
         /// </summary>
         public static async Task<Document> GetByValue(string ClientMobileNumber, string DocumentNumber)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/value/" + ClientMobileNumber + "/" + DocumentNumber;
             var response = await client.GetAsync(url);
@@ -175,7 +175,7 @@ namespace LifeCertificateDA.ClientData
 
         public static async Task<Document> GetById(long Id)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/{Id}";
             var response = await client.GetAsync(url);

@@ -91,7 +91,7 @@ namespace LifeCertificateDA.Demographics
         /// <returns></returns>
         public static async Task<List<City>> GetAll(string CountryName, string StateName)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string response = APIName + "/All/" + CountryName + "/" + StateName;
             HttpResponseMessage httpResponse = await client.GetAsync(response);
@@ -118,7 +118,7 @@ namespace LifeCertificateDA.Demographics
         /// <returns></returns>
         public static async Task<City> GetByValue(string CountryName, string StateName, string CityName)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string response = APIName + $"/value/{CountryName}/{StateName}/{CityName}";
             HttpResponseMessage httpResponse = await client.GetAsync(response);
@@ -143,7 +143,7 @@ namespace LifeCertificateDA.Demographics
         /// <returns></returns>
         public static async Task<City> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // For example, Id 15 requests "api/City/15".
             string response = APIName + $"/{Id}";

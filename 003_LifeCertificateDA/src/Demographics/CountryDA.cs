@@ -92,7 +92,7 @@ namespace LifeCertificateDA.Demographics
         /// </summary>
         public static async Task<List<Country>> GetAll()
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/All";
             var response = await client.GetAsync(url);
@@ -110,7 +110,7 @@ namespace LifeCertificateDA.Demographics
         /// </summary>
         public static async Task<Country> GetByValue(string Value)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/value/" + Value;
             var response = await client.GetAsync(url);
@@ -127,7 +127,7 @@ namespace LifeCertificateDA.Demographics
 
         public static async Task<Country> GetById(long Id)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/{Id}";
             var response = await client.GetAsync(url);

@@ -84,7 +84,7 @@ namespace LifeCertificateDA.Demographics
         /// </summary>
         public static async Task<List<State>> GetAll(string CountryName)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/All/{CountryName}";
             var response = await client.GetAsync(url);
@@ -103,7 +103,7 @@ namespace LifeCertificateDA.Demographics
         /// </summary>
         public static async Task<State> GetByValue(string CountryName, string StateName)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/value/{CountryName}/{StateName}";
             var response = await client.GetAsync(url);
@@ -119,7 +119,7 @@ namespace LifeCertificateDA.Demographics
 
         public static async Task<State> GetById(long Id)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/{Id}";
             var response = await client.GetAsync(url);

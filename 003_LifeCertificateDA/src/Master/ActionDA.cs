@@ -88,7 +88,7 @@ namespace LifeCertificateDA.Master
         public static async Task<List<Action>> GetAll()
         {
 
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/All";
             HttpResponseMessage response = await client.GetAsync(URL);
@@ -112,7 +112,7 @@ namespace LifeCertificateDA.Master
         public static async Task<Action> GetByValue(string Value)
         {
 
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/value/" + Value;
             HttpResponseMessage response = await client.GetAsync(URL);
@@ -136,7 +136,7 @@ namespace LifeCertificateDA.Master
         /// </summary>
         public static async Task<Action> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + $"/{Id}";
             HttpResponseMessage response = await client.GetAsync(URL);

@@ -84,7 +84,7 @@ namespace LifeCertificateDA.Master
         /// </summary>
         public static async Task<List<ApplicantStatus>> GetAll()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/All";
             HttpResponseMessage response = await client.GetAsync(URL);
@@ -106,7 +106,7 @@ namespace LifeCertificateDA.Master
         public static async Task<ApplicantStatus> GetByValue(string Value)
         {
 
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/value/" + Value;
             HttpResponseMessage response = await client.GetAsync(URL);
@@ -128,7 +128,7 @@ namespace LifeCertificateDA.Master
         /// </summary>
         public static async Task<ApplicantStatus> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + $"/{Id}";
             HttpResponseMessage response = await client.GetAsync(URL);

@@ -81,19 +81,19 @@ namespace LifeCertificateDA.Master
         }
 
         /// <summary>
-        /// Unlike the overload below, the status code is not checked. An error body is passed to
-        /// the JSON parser, which can throw or return unexpected data.
+        /// Like the overload below, a non-success status returns an empty list.
         /// </summary>
         public static async Task<List<ApplicationStatus>> GetAll()
         {
         
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
 
             string URL = APIName + "/All";
             HttpResponseMessage response = await client.GetAsync(URL);
 
             var data = await response.Content.ReadAsStringAsync();
+            if (!response.IsSuccessStatusCode) return new List<ApplicationStatus>();
             List<ApplicationStatus> oList = JsonConvert.DeserializeObject<List<ApplicationStatus>>(data) ?? new List<ApplicationStatus>();
             return oList;
 
@@ -105,7 +105,7 @@ namespace LifeCertificateDA.Master
         public static async Task<List<ApplicationStatus>> GetAll(string StaffLevelName)
         {
 
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // StaffLevelName is not escaped, so a '/' in it adds a path segment.
             string URL = APIName + "/All/" + StaffLevelName;
@@ -128,7 +128,7 @@ namespace LifeCertificateDA.Master
         public static async Task<ApplicationStatus> GetByValue(string StaffLevelName,string ApplicationStatusName)
         {
 
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/value/" + StaffLevelName+"/"+ApplicationStatusName;
             HttpResponseMessage response = await client.GetAsync(URL);
@@ -150,7 +150,7 @@ namespace LifeCertificateDA.Master
         /// </summary>
         public static async Task<ApplicationStatus> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + $"/{Id}";
             HttpResponseMessage response = await client.GetAsync(URL);

@@ -87,7 +87,7 @@ namespace LifeCertificateDA.Master
         /// </summary>
         public static async Task<List<AttachmentType>> GetAll()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/All";
             HttpResponseMessage response = await client.GetAsync(URL);
@@ -109,7 +109,7 @@ namespace LifeCertificateDA.Master
         public static async Task<AttachmentType> GetByValue(string Value)
         {
 
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/value/" + Value;
             HttpResponseMessage response = await client.GetAsync(URL);
@@ -131,7 +131,7 @@ namespace LifeCertificateDA.Master
         /// </summary>
         public static async Task<AttachmentType> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + $"/{Id}";
             HttpResponseMessage response = await client.GetAsync(URL);

@@ -77,42 +77,42 @@ namespace LifeCertificateDA.Master
         }
 
         /// <summary>
-        /// The status is not checked. An error response is parsed as a list, which can throw; a
-        /// "null" body gives an empty list.
+        /// A non-success status, or a "null" body, gives an empty list.
         /// </summary>
         public static async Task<List<ClientStatus>> GetAll()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/All";
             HttpResponseMessage response = await client.GetAsync(URL);
             var data = await response.Content.ReadAsStringAsync();
+            if (!response.IsSuccessStatusCode) return new List<ClientStatus>();
             List<ClientStatus> oList = JsonConvert.DeserializeObject<List<ClientStatus>>(data) ?? new List<ClientStatus>();
             return oList;
         }
 
         /// <summary>
-        /// The status is not checked here either, so an error body is parsed as a ClientStatus.
-        /// Value is not escaped.
+        /// A non-success status returns a default ClientStatus. Value is not escaped.
         /// </summary>
         public static async Task<ClientStatus> GetByValue(string Value)
         {
 
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/value/" + Value;
             HttpResponseMessage response = await client.GetAsync(URL);
             var data = await response.Content.ReadAsStringAsync();
+            if (!response.IsSuccessStatusCode) return new ClientStatus();
             ClientStatus? oList = JsonConvert.DeserializeObject<ClientStatus>(data) ?? new ClientStatus();
             return oList;
         }
 
         /// <summary>
-        /// Unlike GetAll and GetByValue, a non-success status here returns a default ClientStatus.
+        /// As in GetByValue, a non-success status here returns a default ClientStatus.
         /// </summary>
         public static async Task<ClientStatus> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + $"/{Id}";
             HttpResponseMessage response = await client.GetAsync(URL);

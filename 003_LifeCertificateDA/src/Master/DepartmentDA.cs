@@ -74,7 +74,7 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<List<Department>> GetAll()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/All";
             HttpResponseMessage response = await client.GetAsync(URL);
@@ -89,7 +89,7 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<Department> GetByValue(string Value)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // Value is appended as is. A "/" or "?" in it changes the route, e.g. "a/b" requests
             // "/value/a/b".
@@ -105,7 +105,7 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<Department> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
           
             string URL = APIName + $"/{Id}";

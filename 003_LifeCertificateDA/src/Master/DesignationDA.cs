@@ -66,7 +66,7 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<List<Designation>> GetAll()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/All";
             HttpResponseMessage response = await client.GetAsync(URL);
@@ -79,7 +79,7 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<Designation> GetByValue(string Value)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // Value goes into the path without escaping. Reserved characters such as "/" or "#"
             // alter the request.
@@ -95,7 +95,7 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<Designation> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + $"/{Id}";
             HttpResponseMessage response = await client.GetAsync(URL);

@@ -68,7 +68,7 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<List<DisabilityType>> GetAll()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/All";
             HttpResponseMessage response = await client.GetAsync(URL);
@@ -81,7 +81,7 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<DisabilityType> GetByValue(string Value)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // Value is concatenated unescaped. A "?" in it starts a query string instead of being
             // part of the value.
@@ -97,7 +97,7 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<DisabilityType> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + $"/{Id}";
             HttpResponseMessage response = await client.GetAsync(URL);

@@ -8,8 +8,8 @@ using System.Threading.Tasks;
 namespace LifeCertificateDA.Master
 {
     /// <summary>
-    /// Client for the document status list. Unlike the other read methods here, GetAll and
-    /// GetByValue do not look at the status code before reading the body.
+    /// Client for the document status list. A read that gets a non-success status returns an
+    /// empty list or a default DocumentStatus.
     /// </summary>
     public class DocumentStatusDA
     {
@@ -67,27 +67,29 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<List<DocumentStatus>> GetAll()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/All";
             HttpResponseMessage response = await client.GetAsync(URL);
             string Output = await response.Content.ReadAsStringAsync();
-            // The body is deserialized whatever the status. A "null" body becomes an empty list.
+            // A non-success status, or a "null" body, gives an empty list.
+            if (!response.IsSuccessStatusCode) return new List<DocumentStatus>();
             return Newtonsoft.Json.JsonConvert.DeserializeObject<List<DocumentStatus>>(Output) ?? new List<DocumentStatus>();
         }
         public static async Task<DocumentStatus> GetByValue(string Value)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // Value is inserted raw into the path, so "/" or "?" inside it change the route.
             string URL = APIName + "/value/" + Value;
             HttpResponseMessage response = await client.GetAsync(URL);
             string Output = await response.Content.ReadAsStringAsync();
+            if (!response.IsSuccessStatusCode) return new DocumentStatus();
             return Newtonsoft.Json.JsonConvert.DeserializeObject<DocumentStatus>(Output) ?? new DocumentStatus();
         }
         public static async Task<DocumentStatus> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + $"/{Id}";
             HttpResponseMessage response = await client.GetAsync(URL);

@@ -66,7 +66,7 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<List<ExpiryType>> GetAll()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/All";
             HttpResponseMessage response = await client.GetAsync(URL);
@@ -79,7 +79,7 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<ExpiryType> GetByValue(string Value)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // Raw concatenation, so reserved URL characters in Value reshape the request.
             string URL = APIName + "/value/" + Value;
@@ -93,7 +93,7 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<ExpiryType> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + $"/{Id}";
             HttpResponseMessage response = await client.GetAsync(URL);

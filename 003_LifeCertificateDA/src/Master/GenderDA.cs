@@ -68,7 +68,7 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<List<Gender>> GetAll()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + "/All";
             HttpResponseMessage response = await client.GetAsync(URL);
@@ -81,7 +81,7 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<Gender> GetByValue(string Value)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // Value is appended unescaped, so "/" in it adds path segments.
             string URL = APIName + "/value/" + Value;
@@ -95,7 +95,7 @@ namespace LifeCertificateDA.Master
         }
         public static async Task<Gender> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string URL = APIName + $"/{Id}";
             HttpResponseMessage response = await client.GetAsync(URL);

@@ -95,13 +95,14 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<List<Purpose>> GetAll()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string response = APIName + "/All";
             // The route segment is "All" with a capital A, which must match the service route.
             HttpResponseMessage httpResponse = await client.GetAsync(response);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
-            // A JSON body of "null" yields an empty list, never null.
+            // A non-success status, or a JSON body of "null", yields an empty list, never null.
+            if (!httpResponse.IsSuccessStatusCode) return new List<Purpose>();
             var list = JsonConvert.DeserializeObject<List<Purpose>>(apiResponse) ?? new List<Purpose>();
 
             return list;
@@ -113,7 +114,7 @@ namespace LifeCertificateDA.Master
         /// </summary>
         public static async Task<List<Purpose>> GetAll(string DepartmentName)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string response = APIName + "/All/"+ DepartmentName;
             HttpResponseMessage httpResponse = await client.GetAsync(response);
@@ -140,7 +141,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<Purpose> GetByValue(string DepartmentName, string PurposeName)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string response = APIName + "/value/" + DepartmentName + "/" + PurposeName;
             HttpResponseMessage httpResponse = await client.GetAsync(response);
@@ -166,7 +167,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<Purpose> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // For example, Id 42 requests "api/Purpose/42".
             string response = APIName + $"/{Id}";

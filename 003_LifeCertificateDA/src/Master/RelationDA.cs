@@ -90,7 +90,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<List<Relation>> GetAll()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string response = APIName + "/All";
             HttpResponseMessage httpResponse = await client.GetAsync(response);
@@ -116,7 +116,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<Relation> GetByValue(string Value)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string response = APIName + "/value/" + Value;
             HttpResponseMessage httpResponse = await client.GetAsync(response);
@@ -141,7 +141,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<Relation> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // For example, Id 42 requests "api/Relation/42".
             string response = APIName + $"/{Id}";

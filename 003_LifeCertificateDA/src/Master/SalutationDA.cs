@@ -91,7 +91,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<List<Salutation>> GetAll()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string response = APIName + "/All";
             HttpResponseMessage httpResponse = await client.GetAsync(response);
@@ -117,7 +117,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<Salutation> GetByValue(string Value)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string response = APIName + "/value/" + Value;
             HttpResponseMessage httpResponse = await client.GetAsync(response);
@@ -142,7 +142,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<Salutation> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // For example, Id 5 requests "api/Salutation/5".
             string response = APIName + $"/{Id}";

@@ -90,7 +90,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<List<Scheme>> GetAll()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string response = APIName + "/All";
             HttpResponseMessage httpResponse = await client.GetAsync(response);
@@ -115,7 +115,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<Scheme> GetByValue(string Value)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string response = APIName + "/value/" + Value;
             HttpResponseMessage httpResponse = await client.GetAsync(response);
@@ -140,7 +140,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<Scheme> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // For example, Id 9 requests "api/Scheme/9".
             string response = APIName + $"/{Id}";

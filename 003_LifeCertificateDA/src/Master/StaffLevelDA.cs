@@ -89,7 +89,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<List<StaffLevel>> GetAll()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string response = APIName + "/All";
             HttpResponseMessage httpResponse = await client.GetAsync(response);
@@ -114,7 +114,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<StaffLevel> GetByValue(string Value)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string response = APIName + "/value/" + Value;
             HttpResponseMessage httpResponse = await client.GetAsync(response);
@@ -139,7 +139,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<StaffLevel> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // For example, Id 12 requests "api/StaffLevel/12".
             string response = APIName + $"/{Id}";

@@ -91,7 +91,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<List<StaffStatus>> GetAll()
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string response = APIName + "/All";
             HttpResponseMessage httpResponse = await client.GetAsync(response);
@@ -116,7 +116,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<StaffStatus> GetByValue(string Value)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string response = APIName + "/value/" + Value;
             HttpResponseMessage httpResponse = await client.GetAsync(response);
@@ -141,7 +141,7 @@ namespace LifeCertificateDA.Master
         /// <returns></returns>
         public static async Task<StaffStatus> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // For example, Id 2 requests "api/StaffStatus/2".
             string response = APIName + $"/{Id}";

@@ -38,31 +38,31 @@ namespace LifeCertificateClass.ClientData.ApplicantData
         /// <summary>
         /// All seven keys below are non-nullable decimals, so each must reference an existing row.
         /// </summary>
-        [ForeignKey("Clients")]
+        [ForeignKey("Client")]
         public decimal ClientId { get; set; }
         public Client? Client { get; set; }
 
-        [ForeignKey("Salutations")]
+        [ForeignKey("Salutation")]
         public decimal SalutationId { get; set; }
         public Salutation? Salutation { get; set; }
 
-        [ForeignKey("Genders")]
+        [ForeignKey("Gender")]
         public decimal GenderId { get; set; }
         public Gender? Gender { get; set; }
 
-        [ForeignKey("Cities")]
+        [ForeignKey("City")]
         public decimal CityId { get; set; }
         public City? City { get; set; }
 
-        [ForeignKey("DisabilityTypes")]
+        [ForeignKey("DisabilityType")]
         public decimal DisabilityTypeId { get; set; }
         public DisabilityType? DisabilityType { get; set; }
 
-        [ForeignKey("Schemes")]
+        [ForeignKey("Scheme")]
         public decimal SchemeId { get; set; }
         public Scheme? Scheme { get; set; }
 
-        [ForeignKey("Purposes")]
+        [ForeignKey("Purpose")]
         public decimal PurposeId { get; set; }
         public Purpose? Purpose { get; set; }
     }

@@ -21,15 +21,15 @@ namespace LifeCertificateClass.ClientData.ApplicantData
         public DateTime CreationDate { get; set; }
         public DateTime LastUpdateDate { get; set; }
         
-        [ForeignKey("Applicants")]
+        [ForeignKey("Applicant")]
         public decimal ApplicantId { get; set; }
         public Applicant? Applicant { get; set; }
 
-        [ForeignKey("AttachmentTypes")]
+        [ForeignKey("AttachmentType")]
         public decimal AttachmentTypeId { get; set; }
         public AttachmentType? AttachmentType { get; set; }
 
-        [ForeignKey("ExpiryTypes")]
+        [ForeignKey("ExpiryType")]
         public decimal ExpiryTypeId { get; set; }
         public ExpiryType? ExpiryType { get; set; }
     }

@@ -21,18 +21,18 @@ namespace LifeCertificateClass.ClientData.ApplicantData
         public String? OldTokenNumber { get; set; }
         public String? MonthName { get; set; }
 
-        [ForeignKey("Applicants")]
+        [ForeignKey("Applicant")]
         public decimal ApplicantId { get; set; }
         public Applicant? Applicant { get; set; }
 
-        [ForeignKey("ApplicationStatuses")]
+        [ForeignKey("ApplicationStatus")]
         public decimal ApplicationStatusId { get; set; }
         public ApplicationStatus? ApplicationStatus { get; set; }
 
         /// <summary>
         /// Non-nullable, so an application always names a staff key.
         /// </summary>
-        [ForeignKey("Staffs")]
+        [ForeignKey("Staff")]
         public decimal StaffId { get; set; }
         public StaffData.Staff? Staff { get; set; }
     }

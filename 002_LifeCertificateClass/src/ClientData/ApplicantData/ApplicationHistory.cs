@@ -15,23 +15,23 @@ namespace LifeCertificateClass.ClientData.ApplicantData
         public String? TransNumber { get; set; }
         public DateTime CreationDate { get; set; }
         public DateTime LastUpdateDate { get; set; }
-        [ForeignKey("Staffs")]
+        [ForeignKey("Staff")]
         public decimal StaffId { get; set; }
         public ClientData.StaffData.Staff? Staff { get; set; }
 
-        [ForeignKey("Applications")]
+        [ForeignKey("Application")]
         public decimal ApplicationId { get; set; }
         public Application? Application { get; set; }
 
         /// <summary>
-        /// Both status keys name the same table, so the two navigations cannot be told apart by the
-        /// attribute alone.
+        /// Both status keys point at the same table; each attribute names its own navigation, so the
+        /// two relations stay apart.
         /// </summary>
-        [ForeignKey("ApplicationStatuses")]
+        [ForeignKey("FromApplicationStatus")]
         public decimal FromApplicationStatusId { get; set; }
         public ApplicationStatus? FromApplicationStatus { get; set; }
 
-        [ForeignKey("ApplicationStatuses")]
+        [ForeignKey("ToApplicationStatus")]
         public decimal ToApplicationStatusId { get; set; }
         public ApplicationStatus? ToApplicationStatus { get; set; }
     }

@@ -14,22 +14,22 @@ namespace LifeCertificateClass.ClientData.ApplicantData
         public DateTime CreationDate { get; set; }
         public DateTime LastUpdateDate { get; set; }
 
-        [ForeignKey("Applications")]
+        [ForeignKey("Application")]
         public decimal ApplicationId { get; set; }
         public Application? Application { get; set; }
 
-        [ForeignKey("StaffLevels")]
+        [ForeignKey("StaffLevel")]
         public decimal StaffLevelId { get; set; }
         public StaffLevel? StaffLevel { get; set; }
 
-        [ForeignKey("Staffs")]
+        [ForeignKey("Staff")]
         public decimal StaffId { get; set; }
         public StaffData.Staff? Staff { get; set; }
 
         /// <summary>
         /// Second key into Staffs; kept apart from StaffId so assigner and assignee can differ.
         /// </summary>
-        [ForeignKey("Staffs")]
+        [ForeignKey("AssignedByStaff")]
         public decimal AssignedByStaffId { get; set; }
         public StaffData.Staff? AssignedByStaff { get; set; }
     }

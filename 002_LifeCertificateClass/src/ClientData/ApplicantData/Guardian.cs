@@ -20,10 +20,10 @@ namespace LifeCertificateClass.ClientData.ApplicantData
         public string? MobileNumber { get; set; }
         public DateTime CreationDate { get; set; }
         public DateTime LastUpdateDate { get; set; }
-        [ForeignKey("Applicants")]
+        [ForeignKey("Applicant")]
         public decimal ApplicantId { get; set; }
         public Applicant? Applicant { get; set; }
-        [ForeignKey("Relations")]
+        [ForeignKey("Relation")]
         public decimal RelationId { get; set; }
         public Relation? Relation { get; set; }
     }

@@ -25,13 +25,13 @@ namespace LifeCertificateClass.ClientData.ApplicantData
         public bool Reviewed { get; set; }
         public DateTime CreationDate { get; set; }
         public DateTime LastUpdateDate { get; set; }
-        [ForeignKey("Guardians")]
+        [ForeignKey("Guardian")]
         public decimal GuardianId { get; set; }
         public Guardian? Guardian { get; set; }
-        [ForeignKey("AttachmentTypes")]
+        [ForeignKey("AttachmentType")]
         public decimal AttachmentTypeId { get; set; }
         public AttachmentType? AttachmentType { get; set; }
-        [ForeignKey("ExpiryTypes")]
+        [ForeignKey("ExpiryType")]
         public decimal ExpiryTypeId { get; set; }
         public ExpiryType? ExpiryType { get; set; }
     }

@@ -16,16 +16,16 @@ namespace LifeCertificateClass.ClientData.ApplicantData
         public string? WorkFlowStepName { get; set; }
         public bool IsFinalStep { get; set; }
         public bool RemarksRequired { get; set; }
-        [ForeignKey("StaffLevels")]
+        [ForeignKey("StaffLevel")]
         public decimal StaffLevelId { get; set; }
         public StaffLevel? StaffLevel { get; set; }
         /// <summary>
         /// Both status keys point at the same table, so each key has its own navigation property.
         /// </summary>
-        [ForeignKey("ApplicationStatuses")]
+        [ForeignKey("FromApplicationStatus")]
         public decimal FromApplicationStatusId { get; set; }
         public ApplicationStatus? FromApplicationStatus { get; set; }
-        [ForeignKey("ApplicationStatuses")]
+        [ForeignKey("ToApplicationStatus")]
         public decimal ToApplicationStatusId { get; set; }
         public ApplicationStatus? ToApplicationStatus { get; set; }
     }

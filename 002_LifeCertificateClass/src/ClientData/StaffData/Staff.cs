@@ -18,15 +18,15 @@ namespace LifeCertificateClass.ClientData.StaffData
         public DateTime CreationDate { get; set; }
         public DateTime LastUpdateDate { get; set; }
 
-        [ForeignKey("Clients")]
+        [ForeignKey("Client")]
         public decimal ClientId { get; set; }
         public Client? Client { get; set; }
 
-        [ForeignKey("Departments")]
+        [ForeignKey("Department")]
         public decimal DepartmentId { get; set; }
         public Department? Department { get; set; }
 
-        [ForeignKey("Designations")]
+        [ForeignKey("Designation")]
         public decimal DesignationId { get; set; }
         public Designation? Designation { get; set; }
 
@@ -34,11 +34,11 @@ namespace LifeCertificateClass.ClientData.StaffData
         /// Level decides which application statuses this member works on, matching
         /// ApplicationStatus.StaffLevelId.
         /// </summary>
-        [ForeignKey("StaffLevels")]
+        [ForeignKey("StaffLevel")]
         public decimal StaffLevelId { get; set; }
         public StaffLevel? StaffLevel { get; set; }
 
-        [ForeignKey("StaffStatuses")]
+        [ForeignKey("StaffStatus")]
         public decimal StaffStatusId { get; set; }
         public StaffStatus? StaffStatus { get; set; }
     }

@@ -82,7 +82,7 @@ namespace LifeCertificateDA.ClientData.ApplicantDA
         }
         public static async Task<List<ApplicantAttachment>> GetAll(string UDIDNumber)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // UDIDNumber is appended as is, so it must not contain '/' or '?', or the request goes
             // to a different route.
@@ -103,7 +103,7 @@ namespace LifeCertificateDA.ClientData.ApplicantDA
         }
         public static async Task<List<ApplicantAttachment>> GetAllNotReviewed(string UDIDNumber)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // Same contract as GetAll, but the service returns only attachments that are not yet
             // reviewed.
@@ -122,7 +122,7 @@ namespace LifeCertificateDA.ClientData.ApplicantDA
         }
         public static async Task<ApplicantAttachment> GetByValue(string UDIDNumber, string AttachmentTypeName)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // Both values go into the path unescaped and must be valid path segments.
             string fullname = APIName + "/value/" + UDIDNumber + "/" + AttachmentTypeName;
@@ -142,7 +142,7 @@ namespace LifeCertificateDA.ClientData.ApplicantDA
         }
         public static async Task<ApplicantAttachment> GetById(long Id)
         {
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string fullname = APIName + $"/{Id}";
             var response = await client.GetAsync(fullname);

@@ -128,7 +128,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<List<Applicant>> GetAll(string ClientMobileNumber)
         {
             var CurrentList = new List<Applicant>();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // Path segments are joined without escaping, so a value holding "/" or "?" changes the
             // route.
@@ -148,7 +148,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<List<Applicant>> GetAllByDisability(string ClientMobileNumber, string DisabilityTypeName)
         {
             var CurrentList = new List<Applicant>();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/allByDisabilityType/" + ClientMobileNumber + "/" + DisabilityTypeName;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -170,7 +170,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<Applicant> GetByValue(string ClientMobileNumber, string UDIDNumber)
         {
             Applicant CurrentObject = new Applicant();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/value/" + ClientMobileNumber + "/" + UDIDNumber;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -192,7 +192,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<Applicant> GetById(long Id)
         {
             Applicant CurrentObject = new Applicant();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/{Id}";
             HttpResponseMessage response = await client.GetAsync(url);

@@ -33,7 +33,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<ApplicantFull> GetByValue(string ClientMobileNumber, string UDIDNumber)
         {
             ApplicantFull CurrentObject = new ApplicantFull();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/value/" + ClientMobileNumber + "/" + UDIDNumber;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -55,7 +55,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<ApplicantFull> GetByValueWithImage(string ClientMobileNumber, string UDIDNumber)
         {
             ApplicantFull CurrentObject = new ApplicantFull();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/valueWithImage/" + ClientMobileNumber + "/" + UDIDNumber;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -76,7 +76,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<ApplicantFull> GetById(long Id)
         {
             ApplicantFull CurrentObject = new ApplicantFull();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/{Id}";
             HttpResponseMessage response = await client.GetAsync(url);

@@ -80,7 +80,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<List<string>> GetAllMonths(string ClientMobileNumber)
         {
             var CurrentList = new List<string>();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/allMonth/" + ClientMobileNumber;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -98,7 +98,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<List<Application>> GetAll(string ClientMobileNumber)
         {
             var CurrentList = new List<Application>();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/All/" + ClientMobileNumber;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -120,7 +120,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<List<Application>> GetAllAssignedStaff(string ClientMobileNumber)
         {
             var CurrentList = new List<Application>();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/allAssigned/" + ClientMobileNumber;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -138,7 +138,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<List<Application>> GetAllUnAssignedStaff(string ClientMobileNumber)
         {
             var CurrentList = new List<Application>();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/allUnAssigned/" + ClientMobileNumber;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -160,7 +160,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<List<Application>> GetAllByMonthAssignedStaff(string ClientMobileNumber, string MonthName)
         {
             var CurrentList = new List<Application>();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/allMonthAssigned/" +  ClientMobileNumber + "/" + MonthName;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -178,7 +178,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<List<Application>> GetAllByMonthUnAssignedStaff(string ClientMobileNumber, string MonthName)
         {
             var CurrentList = new List<Application>();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/allMonthUnAssigned/" + ClientMobileNumber + "/" + MonthName;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -196,7 +196,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<List<Application>> GetAllByStaffOwnership(string ClientMobileNumber, string StaffMobileNumber)
         {
             var CurrentList = new List<Application>();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/allByOwnership/" + ClientMobileNumber + "/" + StaffMobileNumber;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -219,7 +219,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<List<Application>> GetAllByHistoricStaffOwnership(string ClientMobileNumber, string StaffMobileNumber)
         {
             var CurrentList = new List<Application>();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/allByHistoricOwnership/" + ClientMobileNumber + "/" + StaffMobileNumber;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -241,7 +241,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<List<Application>> GetAllByHistoricStaffOwnership(string ClientMobileNumber, string MonthName, string StaffMobileNumber)
         {
             var CurrentList = new List<Application>();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/allByHistoricOwnership/{ClientMobileNumber}/{MonthName}/{StaffMobileNumber}";
             HttpResponseMessage response = await client.GetAsync(url);
@@ -263,7 +263,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<List<Application>> GetAllByStatus(string ClientMobileNumber, string ApplicationStatusName)
         {
             var CurrentList = new List<Application>();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/AllByStatus/" + ClientMobileNumber + "/" + ApplicationStatusName;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -285,7 +285,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<List<Application>> GetAll(string ClientMobileNumber, string UDIDNumber)
         {
             var CurrentList = new List<Application>();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/All/" + ClientMobileNumber + "/" + UDIDNumber;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -303,7 +303,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<List<Application>> GetAllNotReviewed(string ClientMobileNumber)
         {
             var CurrentList = new List<Application>();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/allNotReviewed/" + ClientMobileNumber;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -326,7 +326,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<Application> GetByValue(string ClientMobileNumber, string TokenNumber)
         {
             Application CurrentObject = new Application();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/value/" + ClientMobileNumber + "/" + TokenNumber;
             HttpResponseMessage response = await client.GetAsync(url);
@@ -348,7 +348,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<Application> GetByValue(string ClientMobileNumber, string UDIDNumber, string MonthName)
         {
             Application CurrentObject = new Application();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/value/{ClientMobileNumber}/{UDIDNumber}/{MonthName}";
             HttpResponseMessage response = await client.GetAsync(url);
@@ -370,7 +370,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         public static async Task<Application> GetById(long Id)
         {
             Application CurrentObject = new Application();
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/{Id}";
             HttpResponseMessage response = await client.GetAsync(url);

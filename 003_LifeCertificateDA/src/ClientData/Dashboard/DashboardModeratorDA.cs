@@ -16,7 +16,7 @@ namespace LifeCertificateDA.ClientData.Dashboard
         /// </summary>
         public static async Task<DashboardModerator> GetByValue(string ClientMobileNo, string StaffMobileNo, string MonthName)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/value/{ClientMobileNo}/{StaffMobileNo}/{MonthName}";
             var response = await client.GetAsync(url);

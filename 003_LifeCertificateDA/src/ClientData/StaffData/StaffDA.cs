@@ -81,7 +81,7 @@ namespace LifeCertificateDA.ClientData.StaffData
         /// </summary>
         public static async Task<List<Staff>> GetAll(string ClientMobileNumber)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/All/" + ClientMobileNumber;
             var response = await client.GetAsync(url);
@@ -100,7 +100,7 @@ namespace LifeCertificateDA.ClientData.StaffData
         /// </summary>
         public static async Task<List<Staff>> GetAllByLevel(string ClientMobileNumber, string StaffLevelName)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/AllByLevel/" + ClientMobileNumber + "/" + StaffLevelName;
             var response = await client.GetAsync(url);
@@ -118,7 +118,7 @@ namespace LifeCertificateDA.ClientData.StaffData
         /// </summary>
         public static async Task<Staff> GetByValue(string ClientMobileNumber, string StaffMobileNumber)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + "/value/" + ClientMobileNumber + "/" + StaffMobileNumber;
             var response = await client.GetAsync(url);
@@ -134,7 +134,7 @@ namespace LifeCertificateDA.ClientData.StaffData
 
         public static async Task<Staff> GetById(long Id)
         {
-            HttpClient client = new();
+            using HttpClient client = new();
             client.BaseAddress = new Uri(BaseURL);
             string url = APIName + $"/{Id}";
             var response = await client.GetAsync(url);
