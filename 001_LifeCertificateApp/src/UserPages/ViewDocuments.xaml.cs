@@ -111,8 +111,9 @@ public partial class ViewDocuments : ContentPage, IPageLifecycleAware
             ? base64WithHeader.Substring(base64WithHeader.IndexOf(",") + 1)
             : base64WithHeader;
 
-        if (!Convert.TryFromBase64String(base64, new byte[base64.Length], out _)) return null;
-        byte[] fileBytes = Convert.FromBase64String(base64);
+        byte[] fileBytes;
+        try { fileBytes = Convert.FromBase64String(base64); }
+        catch (FormatException) { return null; }
         return new MemoryStream(fileBytes);
     }
     private async void popupMessage_Closed(object sender, EventArgs e)
