@@ -29,7 +29,7 @@ namespace LifeCertificateClass.ClientData
 
         [ForeignKey("ClientStatus")]
         public decimal ClientStatusId { get; set; }
-        public LifeCertificateClass.Master.ClientStatus? ClientStatus { get; set; }
+        public ClientStatus? ClientStatus { get; set; }
 
         [ForeignKey("City")]
         public decimal CityId { get; set; }

@@ -17,7 +17,7 @@ namespace LifeCertificateClass.ClientData.ApplicantData
         public DateTime LastUpdateDate { get; set; }
         [ForeignKey("Staff")]
         public decimal StaffId { get; set; }
-        public ClientData.StaffData.Staff? Staff { get; set; }
+        public StaffData.Staff? Staff { get; set; }
 
         [ForeignKey("Application")]
         public decimal ApplicationId { get; set; }
