@@ -42,8 +42,6 @@ namespace LifeCertificateDA.ClientData
         {
             int Index = 0;
             string strJsonFormat = JsonConvert.SerializeObject(IObject, Formatting.Indented);
-            // A null Id throws InvalidOperationException here, before the request is made.
-            int ReferenceId = (int)IObject.Id!;
             HttpResponseMessage response = await Serialize.SaveData("PUT", strJsonFormat, BaseURL, APIName + "/update");
             if (response.StatusCode == HttpStatusCode.OK)
             {
@@ -64,7 +62,6 @@ namespace LifeCertificateDA.ClientData
         {
             int Index = 0;
             string strJsonFormat = JsonConvert.SerializeObject(IObject, Formatting.Indented);
-            int ReferenceId = (int)IObject.Id!;
             HttpResponseMessage response = await Serialize.SaveData("DELETE", strJsonFormat, BaseURL, APIName + $"/delete/{IObject.Id}");
             if (response.StatusCode == HttpStatusCode.OK)
             {

@@ -41,8 +41,6 @@ namespace LifeCertificateDA.ClientData
         {
             int Index = 0;
             string strJsonFormat = JsonConvert.SerializeObject(IObject, Formatting.Indented);
-            // Id must be set, or the nullable cast throws before the PUT.
-            int ReferenceId = (int)IObject.Id!;
             HttpResponseMessage response = await Serialize.SaveData("PUT", strJsonFormat, BaseURL, APIName + "/update");
             if (response.StatusCode == HttpStatusCode.OK)
             {
@@ -63,7 +61,6 @@ namespace LifeCertificateDA.ClientData
         {
             int Index = 0;
             string strJsonFormat = JsonConvert.SerializeObject(IObject, Formatting.Indented);
-            int ReferenceId = (int)IObject.Id!;
             HttpResponseMessage response = await Serialize.SaveData("DELETE", strJsonFormat, BaseURL, APIName + $"/delete/{IObject.Id}");
             if (response.StatusCode == HttpStatusCode.OK)
             {

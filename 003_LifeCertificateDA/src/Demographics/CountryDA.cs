@@ -48,9 +48,6 @@ namespace LifeCertificateDA.Demographics
         {
             int Index = 0;
             string strJsonFormat = JsonConvert.SerializeObject(IObject, Formatting.Indented);
-            // Id must be set. Casting a null nullable value throws InvalidOperationException
-            // before any request is sent.
-            int ReferenceId = (int)IObject.Id!;
             HttpResponseMessage response = await Serialize.SaveData("PUT", strJsonFormat, BaseURL, APIName + "/update");
             if (response.StatusCode == HttpStatusCode.OK)
             {
@@ -72,7 +69,6 @@ namespace LifeCertificateDA.Demographics
         {
             int Index = 0;
             string strJsonFormat = JsonConvert.SerializeObject(IObject, Formatting.Indented);
-            int ReferenceId = (int)IObject.Id!;
             HttpResponseMessage response = await Serialize.SaveData("DELETE", strJsonFormat, BaseURL, APIName + $"/delete/{IObject.Id}");
             if (response.StatusCode == HttpStatusCode.OK)
             {

@@ -47,7 +47,6 @@ namespace LifeCertificateDA.Master
         {
             int result = 0;
             string JSON = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            long Id = (long)IObject.Id;
             HttpResponseMessage response = await Serialize.SaveData("PUT", JSON, BaseURL, APIName + "/update");
             if (response.StatusCode == HttpStatusCode.OK)
             {
@@ -68,7 +67,6 @@ namespace LifeCertificateDA.Master
         {
             int result = 0;
             string JSON = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            long Id = (long)IObject.Id;
             HttpResponseMessage response = await Serialize.SaveData("DELETE", JSON, BaseURL, APIName + $"/delete/{IObject.Id}");
             if (response.StatusCode == HttpStatusCode.OK)
             {

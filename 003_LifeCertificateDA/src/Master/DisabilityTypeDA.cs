@@ -41,7 +41,6 @@ namespace LifeCertificateDA.Master
         {
             int Result = 0;
             string Input = Newtonsoft.Json.JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            int Id = (int)IObject.Id;
 
             HttpResponseMessage response = await Serialize.SaveData("PUT", Input, BaseURL, APIName + "/update");
             // 1 only for 200 OK. Other 2xx codes such as 204 still return 0.
@@ -55,7 +54,6 @@ namespace LifeCertificateDA.Master
         {
             int Result = 0;
             string Input = Newtonsoft.Json.JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            int Id = (int)IObject.Id;
 
             // Deletion is addressed by id in the route, e.g. 3 gives
             // "api/DisabilityType/delete/3".

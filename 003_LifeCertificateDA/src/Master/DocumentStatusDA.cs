@@ -41,7 +41,6 @@ namespace LifeCertificateDA.Master
         {
             int Result = 0;
             string Input = Newtonsoft.Json.JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            int Id = (int)IObject.Id;
 
             HttpResponseMessage response = await Serialize.SaveData("PUT", Input, BaseURL, APIName + "/update");
             // Only 200 OK gives 1. A 204 No Content reply gives 0.
@@ -55,7 +54,6 @@ namespace LifeCertificateDA.Master
         {
             int Result = 0;
             string Input = Newtonsoft.Json.JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            int Id = (int)IObject.Id;
 
             // The id is placed in the route, e.g. 5 gives "api/DocumentStatus/delete/5".
             HttpResponseMessage response = await Serialize.SaveData("DELETE", Input, BaseURL, APIName + $"/delete/{IObject.Id}");

@@ -40,7 +40,6 @@ namespace LifeCertificateDA.Master
         {
             int Result = 0;
             string Input = Newtonsoft.Json.JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            int Id = (int)IObject.Id;
 
             HttpResponseMessage response = await Serialize.SaveData("PUT", Input, BaseURL, APIName + "/update");
             // Only 200 OK counts as success, so 204 is reported as 0.
@@ -54,7 +53,6 @@ namespace LifeCertificateDA.Master
         {
             int Result = 0;
             string Input = Newtonsoft.Json.JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            int Id = (int)IObject.Id;
 
             // The route carries the id, e.g. 9 gives "api/DocumentType/delete/9".
             HttpResponseMessage response = await Serialize.SaveData("DELETE", Input, BaseURL, APIName + $"/delete/{IObject.Id}");

@@ -40,7 +40,6 @@ namespace LifeCertificateDA.Master
         {
             int Result = 0;
             string Input = Newtonsoft.Json.JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            int Id = (int)IObject.Id;
 
             HttpResponseMessage response = await Serialize.SaveData("PUT", Input, BaseURL, APIName + "/update");
             // Returns 1 only for 200 OK, so a 204 reply yields 0.
@@ -54,7 +53,6 @@ namespace LifeCertificateDA.Master
         {
             int Result = 0;
             string Input = Newtonsoft.Json.JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            int Id = (int)IObject.Id;
 
             // The id is put in the route, e.g. 4 gives "api/ExpiryType/delete/4".
             HttpResponseMessage response = await Serialize.SaveData("DELETE", Input, BaseURL, APIName + $"/delete/{IObject.Id}");

@@ -42,7 +42,6 @@ namespace LifeCertificateDA.Master
         {
             int Result = 0;
             string Input = Newtonsoft.Json.JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            int Id = (int)IObject.Id;
 
             HttpResponseMessage response = await Serialize.SaveData("PUT", Input, BaseURL, APIName + "/update");
             // 200 OK is required for 1, so 204 returns 0.
@@ -56,7 +55,6 @@ namespace LifeCertificateDA.Master
         {
             int Result = 0;
             string Input = Newtonsoft.Json.JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            int Id = (int)IObject.Id;
 
             // The id is in the path, e.g. 2 gives "api/Gender/delete/2".
             HttpResponseMessage response = await Serialize.SaveData("DELETE", Input, BaseURL, APIName + $"/delete/{IObject.Id}");

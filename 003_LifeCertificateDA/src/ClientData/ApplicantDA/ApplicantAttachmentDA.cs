@@ -41,7 +41,6 @@ namespace LifeCertificateDA.ClientData.ApplicantDA
         {
             int Result = 0;
             string json = JsonConvert.SerializeObject(IObject, Formatting.Indented);
-            int id = (int)IObject.Id;
             var response = await Serialize.SaveData("PUT", json, BaseURL, APIName + "/update");
 
             // Only 200 OK counts as success, so a 204 No Content reply from the service also
@@ -63,7 +62,6 @@ namespace LifeCertificateDA.ClientData.ApplicantDA
         {
             int Result = 0;
             string json = JsonConvert.SerializeObject(IObject, Formatting.Indented);
-            int id = (int)IObject.Id;
             // The id travels in the route, and the serialized object is still sent as the body.
             var response = await Serialize.SaveData("DELETE", json, BaseURL, APIName + $"/delete/{IObject.Id}");
 

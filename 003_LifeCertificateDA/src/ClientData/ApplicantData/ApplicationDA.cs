@@ -42,7 +42,6 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         {
             int rValue = 0;
             string JsonData = JsonConvert.SerializeObject(IObject, Formatting.Indented);
-            long Id = (long)IObject.Id;
             var Response = await Serialize.SaveData("PUT", JsonData, BaseURL, APIName + "/update");
             if (Response.StatusCode == System.Net.HttpStatusCode.OK)
             {
@@ -61,7 +60,6 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         {
             int rValue = 0;
             string JsonData = JsonConvert.SerializeObject(IObject, Formatting.Indented);
-            long Id = (long)IObject.Id;
             var Response = await Serialize.SaveData("DELETE", JsonData, BaseURL, APIName + $"/delete/{IObject.Id}");
             if (Response.StatusCode == System.Net.HttpStatusCode.OK)
             {

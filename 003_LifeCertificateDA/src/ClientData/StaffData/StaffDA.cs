@@ -40,8 +40,6 @@ namespace LifeCertificateDA.ClientData.StaffData
         {
             int Index = 0;
             string strJsonFormat = JsonConvert.SerializeObject(IObject, Formatting.Indented);
-            // A null Id throws InvalidOperationException here, before any request.
-            int ReferenceId = (int)IObject.Id!;
             HttpResponseMessage response = await Serialize.SaveData("PUT", strJsonFormat, BaseURL, APIName + "/update");
             if (response.StatusCode == HttpStatusCode.OK)
             {
@@ -62,7 +60,6 @@ namespace LifeCertificateDA.ClientData.StaffData
         {
             int Index = 0;
             string strJsonFormat = JsonConvert.SerializeObject(IObject, Formatting.Indented);
-            int ReferenceId = (int)IObject.Id!;
             HttpResponseMessage response = await Serialize.SaveData("DELETE", strJsonFormat, BaseURL, APIName + $"/delete/{IObject.Id}");
             if (response.StatusCode == HttpStatusCode.OK)
             {
