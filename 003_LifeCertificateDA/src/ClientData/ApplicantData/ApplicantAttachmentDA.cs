@@ -3,7 +3,7 @@ using LifeCertificateClass.ClientData.ApplicantData.Plain;
 using Newtonsoft.Json;
 using System.Net.Http;
 
-namespace LifeCertificateDA.ClientData.ApplicantDA
+namespace LifeCertificateDA.ClientData.ApplicantData
 {
     /// <summary>
     /// Static client for the attachment web service. Writes return 1 on success and 0 otherwise,
