@@ -16,26 +16,26 @@ namespace LifeCertificateDA
             using StringContent Content = new StringContent(JSON, Encoding.UTF8, "application/json");
 
             //New up an HttpResponseMessage to hold and manipulate the HTTP Request Response.
-            HttpResponseMessage reponse = null;
+            HttpResponseMessage response = null;
             using HttpClient Client = new HttpClient();
             Client.BaseAddress = new Uri(BaseAddress);
 
             //Perform the http request on the url API endpoint passing in the Content.
             if (Verb == "POST")
             {
-                reponse = await Client.PostAsync(APIURL, Content);
+                response = await Client.PostAsync(APIURL, Content);
             }
             else if (Verb == "PUT")
             {
-                reponse = await Client.PutAsync(APIURL, Content);
+                response = await Client.PutAsync(APIURL, Content);
             }
             else if (Verb == "DELETE")
             {
                 // DELETE sends no body, so JSON is ignored here and the record must be identified
                 // by APIURL.
-                reponse = await Client.DeleteAsync(APIURL);
+                response = await Client.DeleteAsync(APIURL);
             }
-            return reponse;
+            return response;
         }
 
         /// <summary>
@@ -47,10 +47,10 @@ namespace LifeCertificateDA
             using HttpClient Client = new HttpClient();
 
             //Perform the http GET on the url API endpoint.
-            using HttpResponseMessage reponse = await Client.GetAsync(APIURL);
+            using HttpResponseMessage response = await Client.GetAsync(APIURL);
 
 
-            string result = await reponse.Content.ReadAsStringAsync();
+            string result = await response.Content.ReadAsStringAsync();
 
             return result;
         }
