@@ -27,8 +27,7 @@ namespace LifeCertificateDA
                 string data = await response.Content.ReadAsStringAsync();
                 // Trimming removes surrounding whitespace or newlines the server adds, so
                 // comparisons against a version string are not thrown off by them.
-                string objstr = data.Trim();
-                return objstr;
+                return data.Trim();
             }
             else { return "0"; }
         }

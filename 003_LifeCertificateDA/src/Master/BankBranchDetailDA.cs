@@ -14,7 +14,7 @@ namespace LifeCertificateDA.Master
         /// (a public one by default). Returns an empty
         /// BankBranchDetail on a non-success status, for example an unknown code.
         /// </summary>
-        public static async Task<LifeCertificateClass.Master.BankBranchDetail> GetByIFSC(string IFSCCode)
+        public static async Task<BankBranchDetail> GetByIFSC(string IFSCCode)
         {
             HttpClient client = new HttpClient();
             try
@@ -25,12 +25,12 @@ namespace LifeCertificateDA.Master
                 if (response.IsSuccessStatusCode)
                 {
                     string responseData= await response.Content.ReadAsStringAsync();
-                    LifeCertificateClass.Master.BankBranchDetail bankBranchDetail= JsonConvert.DeserializeObject< LifeCertificateClass.Master.BankBranchDetail>(responseData)?? new LifeCertificateClass.Master.BankBranchDetail();
+                    BankBranchDetail bankBranchDetail= JsonConvert.DeserializeObject<BankBranchDetail>(responseData)?? new BankBranchDetail();
                     return bankBranchDetail;
                 }
                 else
                 {
-                    return new LifeCertificateClass.Master.BankBranchDetail();
+                    return new BankBranchDetail();
                 }
             }
             finally
