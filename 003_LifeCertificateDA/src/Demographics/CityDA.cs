@@ -47,7 +47,6 @@ namespace LifeCertificateDA.Demographics
         {
             int result = 0;
             var jsondata = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            var Id = IObject.Id;
             // The id is sent only in the body. A 204 reply yields 0 because only 200 OK counts.
             var response = await Serialize.SaveData("PUT", jsondata, CityDA.BaseURL, CityDA.APIName + "/update");
             if (response.StatusCode == System.Net.HttpStatusCode.OK)
@@ -69,7 +68,6 @@ namespace LifeCertificateDA.Demographics
         {
             int result = 0;
             var jsondata = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            var Id = IObject.Id;
             // The id goes in the route, for example "api/City/delete/15". The full object is still
             // sent as the body.
             var response = await Serialize.SaveData("DELETE", jsondata, CityDA.BaseURL, CityDA.APIName + $"/delete/{IObject.Id}");

@@ -52,7 +52,6 @@ namespace LifeCertificateDA.Master
         {
             int result = 0;
             var jsondata = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            var Id = IObject.Id;
             // The id travels only inside the JSON body; the route has no id segment. Only 200 OK
             // yields 1, so a 204 reply reads as failure.
             var response = await Serialize.SaveData("PUT", jsondata, PurposeDA.BaseURL, PurposeDA.APIName + "/update");
@@ -75,7 +74,6 @@ namespace LifeCertificateDA.Master
         {
             int result = 0;
             var jsondata = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            var Id = IObject.Id;
             // The id goes in the route, and the serialized object is still passed as the body.
             var response = await Serialize.SaveData("DELETE", jsondata, PurposeDA.BaseURL, PurposeDA.APIName + $"/delete/{IObject.Id}");
             // Only 200 OK yields 1. Any other status, including 204, returns 0.

@@ -47,7 +47,6 @@ namespace LifeCertificateDA.Master
         {
             int result = 0;
             var jsondata = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            var Id = IObject.Id;
             // The id travels only in the JSON body. Only 200 OK yields 1.
             var response = await Serialize.SaveData("PUT", jsondata, RelationDA.BaseURL, RelationDA.APIName + "/update");
             if (response.StatusCode == System.Net.HttpStatusCode.OK)
@@ -69,7 +68,6 @@ namespace LifeCertificateDA.Master
         {
             int result = 0;
             var jsondata = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            var Id = IObject.Id;
             // The id is placed in the route, for example "api/Relation/delete/7", and the object
             // is still sent as the body.
             var response = await Serialize.SaveData("DELETE", jsondata, RelationDA.BaseURL, RelationDA.APIName + $"/delete/{IObject.Id}");

@@ -48,7 +48,6 @@ namespace LifeCertificateDA.Master
         {
             int result = 0;
             var jsondata = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            var Id = IObject.Id;
             // There is no id in the route, so the service must take the id from the body. Only 200
             // OK yields 1.
             var response = await Serialize.SaveData("PUT", jsondata, SalutationDA.BaseURL, SalutationDA.APIName + "/update");
@@ -71,7 +70,6 @@ namespace LifeCertificateDA.Master
         {
             int result = 0;
             var jsondata = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            var Id = IObject.Id;
             // The id goes in the route and the serialized object is passed as the body as well.
             var response = await Serialize.SaveData("DELETE", jsondata, SalutationDA.BaseURL, SalutationDA.APIName + $"/delete/{IObject.Id}");
             // A 204 reply is reported as failure (0).

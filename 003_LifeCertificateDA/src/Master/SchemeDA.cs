@@ -48,7 +48,6 @@ namespace LifeCertificateDA.Master
         {
             int result = 0;
             var jsondata = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            var Id = IObject.Id;
             // The id is carried only in the body. A 204 reply yields 0 because only 200 OK counts.
             var response = await Serialize.SaveData("PUT", jsondata, SchemeDA.BaseURL, SchemeDA.APIName + "/update");
             if (response.StatusCode == System.Net.HttpStatusCode.OK)
@@ -70,7 +69,6 @@ namespace LifeCertificateDA.Master
         {
             int result = 0;
             var jsondata = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            var Id = IObject.Id;
             // The route carries the id, for example "api/Scheme/delete/3". The body still holds
             // the full object.
             var response = await Serialize.SaveData("DELETE", jsondata, SchemeDA.BaseURL, SchemeDA.APIName + $"/delete/{IObject.Id}");

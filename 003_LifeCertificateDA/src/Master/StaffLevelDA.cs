@@ -47,7 +47,6 @@ namespace LifeCertificateDA.Master
         {
             int result = 0;
             var jsondata = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            var Id = IObject.Id;
             // The id travels inside the JSON body only. Success means exactly 200 OK.
             var response = await Serialize.SaveData("PUT", jsondata, StaffLevelDA.BaseURL, StaffLevelDA.APIName + "/update");
             if (response.StatusCode == System.Net.HttpStatusCode.OK)
@@ -69,7 +68,6 @@ namespace LifeCertificateDA.Master
         {
             int result = 0;
             var jsondata = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            var Id = IObject.Id;
             // The id goes in the route and the serialized object is sent as the body too.
             var response = await Serialize.SaveData("DELETE", jsondata, StaffLevelDA.BaseURL, StaffLevelDA.APIName + $"/delete/{IObject.Id}");
             // A 204 No Content reply is reported as 0.

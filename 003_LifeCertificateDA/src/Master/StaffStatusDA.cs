@@ -47,7 +47,6 @@ namespace LifeCertificateDA.Master
         {
             int result = 0;
             var jsondata = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            var Id = IObject.Id;
             // There is no id segment in the route; the id is only in the body. Only 200 OK yields
             // 1.
             var response = await Serialize.SaveData("PUT", jsondata, StaffStatusDA.BaseURL, StaffStatusDA.APIName + "/update");
@@ -70,7 +69,6 @@ namespace LifeCertificateDA.Master
         {
             int result = 0;
             var jsondata = JsonConvert.SerializeObject(IObject, Newtonsoft.Json.Formatting.Indented);
-            var Id = IObject.Id;
             // The id is placed in the route, for example "api/StaffStatus/delete/4". The object is
             // still sent as the body.
             var response = await Serialize.SaveData("DELETE", jsondata, StaffStatusDA.BaseURL, StaffStatusDA.APIName + $"/delete/{IObject.Id}");
