@@ -91,8 +91,8 @@ namespace LifeCertificateDA.Demographics
         {
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
-            string response = APIName + "/All/" + CountryName + "/" + StateName;
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + "/All/" + CountryName + "/" + StateName;
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             // A failed status or a JSON "null" body gives an empty list.
             if (httpResponse.IsSuccessStatusCode)
@@ -118,8 +118,8 @@ namespace LifeCertificateDA.Demographics
         {
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
-            string response = APIName + $"/value/{CountryName}/{StateName}/{CityName}";
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + $"/value/{CountryName}/{StateName}/{CityName}";
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -144,8 +144,8 @@ namespace LifeCertificateDA.Demographics
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // For example, Id 15 requests "api/City/15".
-            string response = APIName + $"/{Id}";
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + $"/{Id}";
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {

@@ -95,9 +95,9 @@ namespace LifeCertificateDA.Master
         {
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
-            string response = APIName + "/All";
+            string url = APIName + "/All";
             // The route segment is "All" with a capital A, which must match the service route.
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             // A non-success status, or a JSON body of "null", yields an empty list, never null.
             if (!httpResponse.IsSuccessStatusCode) return new List<Purpose>();
@@ -114,8 +114,8 @@ namespace LifeCertificateDA.Master
         {
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
-            string response = APIName + "/All/"+ DepartmentName;
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + "/All/"+ DepartmentName;
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             // On a non-success status, an empty list is returned and the body is ignored.
             if (httpResponse.IsSuccessStatusCode)
@@ -141,8 +141,8 @@ namespace LifeCertificateDA.Master
         {
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
-            string response = APIName + "/value/" + DepartmentName + "/" + PurposeName;
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + "/value/" + DepartmentName + "/" + PurposeName;
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -168,8 +168,8 @@ namespace LifeCertificateDA.Master
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // For example, Id 42 requests "api/Purpose/42".
-            string response = APIName + $"/{Id}";
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + $"/{Id}";
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {

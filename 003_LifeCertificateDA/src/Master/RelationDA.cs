@@ -90,8 +90,8 @@ namespace LifeCertificateDA.Master
         {
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
-            string response = APIName + "/All";
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + "/All";
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             // Any non-success status gives an empty list. A JSON "null" body also gives an empty
             // list.
@@ -116,8 +116,8 @@ namespace LifeCertificateDA.Master
         {
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
-            string response = APIName + "/value/" + Value;
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + "/value/" + Value;
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -142,8 +142,8 @@ namespace LifeCertificateDA.Master
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // For example, Id 42 requests "api/Relation/42".
-            string response = APIName + $"/{Id}";
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + $"/{Id}";
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {

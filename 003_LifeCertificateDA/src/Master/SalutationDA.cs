@@ -91,8 +91,8 @@ namespace LifeCertificateDA.Master
         {
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
-            string response = APIName + "/All";
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + "/All";
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             // A failed status or a JSON "null" body both give an empty list, so callers never
             // receive null.
@@ -117,8 +117,8 @@ namespace LifeCertificateDA.Master
         {
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
-            string response = APIName + "/value/" + Value;
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + "/value/" + Value;
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -143,8 +143,8 @@ namespace LifeCertificateDA.Master
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // For example, Id 5 requests "api/Salutation/5".
-            string response = APIName + $"/{Id}";
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + $"/{Id}";
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {

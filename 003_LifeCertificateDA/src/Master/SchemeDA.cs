@@ -90,8 +90,8 @@ namespace LifeCertificateDA.Master
         {
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
-            string response = APIName + "/All";
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + "/All";
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             // A non-success status or a JSON "null" body gives an empty list.
             if (httpResponse.IsSuccessStatusCode)
@@ -115,8 +115,8 @@ namespace LifeCertificateDA.Master
         {
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
-            string response = APIName + "/value/" + Value;
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + "/value/" + Value;
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -141,8 +141,8 @@ namespace LifeCertificateDA.Master
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // For example, Id 9 requests "api/Scheme/9".
-            string response = APIName + $"/{Id}";
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + $"/{Id}";
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {

@@ -89,8 +89,8 @@ namespace LifeCertificateDA.Master
         {
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
-            string response = APIName + "/All";
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + "/All";
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             // A failed status or a JSON "null" body yields an empty list.
             if (httpResponse.IsSuccessStatusCode)
@@ -114,8 +114,8 @@ namespace LifeCertificateDA.Master
         {
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
-            string response = APIName + "/value/" + Value;
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + "/value/" + Value;
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {
@@ -140,8 +140,8 @@ namespace LifeCertificateDA.Master
             using HttpClient client = new HttpClient();
             client.BaseAddress = new Uri(BaseURL);
             // For example, Id 12 requests "api/StaffLevel/12".
-            string response = APIName + $"/{Id}";
-            HttpResponseMessage httpResponse = await client.GetAsync(response);
+            string url = APIName + $"/{Id}";
+            HttpResponseMessage httpResponse = await client.GetAsync(url);
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {
