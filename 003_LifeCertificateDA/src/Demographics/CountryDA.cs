@@ -25,19 +25,19 @@ namespace LifeCertificateDA.Demographics
         /// </summary>
         public static async Task<int> Insert(Country IObject)
         {
-            int Index = 0;
+            int Result = 0;
             string strJsonFormat = JsonConvert.SerializeObject(IObject, Formatting.Indented);
             HttpResponseMessage response = await Serialize.SaveData("POST", strJsonFormat, BaseURL, APIName + "/add");
             if (response.StatusCode == HttpStatusCode.Created)
             {
-                Index = 1;
+                Result = 1;
             }
             else
             {
-                Index = 0;
+                Result = 0;
             }
 
-            return Index;
+            return Result;
         }
 
         /// <summary>
@@ -46,19 +46,19 @@ namespace LifeCertificateDA.Demographics
         /// </summary>
         public static async Task<int> Update(Country IObject)
         {
-            int Index = 0;
+            int Result = 0;
             string strJsonFormat = JsonConvert.SerializeObject(IObject, Formatting.Indented);
             HttpResponseMessage response = await Serialize.SaveData("PUT", strJsonFormat, BaseURL, APIName + "/update");
             if (response.StatusCode == HttpStatusCode.OK)
             {
-                Index = 1;
+                Result = 1;
             }
             else
             {
-                Index = 0;
+                Result = 0;
             }
 
-            return Index;
+            return Result;
         }
 
         /// <summary>
@@ -67,19 +67,19 @@ namespace LifeCertificateDA.Demographics
         /// </summary>
         public static async Task<int> Delete(Country IObject)
         {
-            int Index = 0;
+            int Result = 0;
             string strJsonFormat = JsonConvert.SerializeObject(IObject, Formatting.Indented);
             HttpResponseMessage response = await Serialize.SaveData("DELETE", strJsonFormat, BaseURL, APIName + $"/delete/{IObject.Id}");
             if (response.StatusCode == HttpStatusCode.OK)
             {
-                Index = 1;
+                Result = 1;
             }
             else
             {
-                Index = 0;
+                Result = 0;
             }
 
-            return Index;
+            return Result;
         }
 
         /// <summary>

@@ -20,19 +20,19 @@ namespace LifeCertificateDA.Demographics
         /// </summary>
         public static async Task<int> Insert(State IObject)
         {
-            int Index = 0;
+            int Result = 0;
             string strJsonFormat = JsonConvert.SerializeObject(IObject, Formatting.Indented);
             HttpResponseMessage response = await Serialize.SaveData("POST", strJsonFormat, BaseURL, APIName + "/add");
             if (response.StatusCode == HttpStatusCode.Created)
             {
-                Index = 1;
+                Result = 1;
             }
             else
             {
-                Index = 0;
+                Result = 0;
             }
 
-            return Index;
+            return Result;
         }
 
         /// <summary>
@@ -40,19 +40,19 @@ namespace LifeCertificateDA.Demographics
         /// </summary>
         public static async Task<int> Update(State IObject)
         {
-            int Index = 0;
+            int Result = 0;
             string strJsonFormat = JsonConvert.SerializeObject(IObject, Formatting.Indented);
             HttpResponseMessage response = await Serialize.SaveData("PUT", strJsonFormat, BaseURL, APIName + "/update");
             if (response.StatusCode == HttpStatusCode.OK)
             {
-                Index = 1;
+                Result = 1;
             }
             else
             {
-                Index = 0;
+                Result = 0;
             }
 
-            return Index;
+            return Result;
         }
 
         /// <summary>
@@ -60,19 +60,19 @@ namespace LifeCertificateDA.Demographics
         /// </summary>
         public static async Task<int> Delete(State IObject)
         {
-            int Index = 0;
+            int Result = 0;
             string strJsonFormat = JsonConvert.SerializeObject(IObject, Formatting.Indented);
             HttpResponseMessage response = await Serialize.SaveData("DELETE", strJsonFormat, BaseURL, APIName + $"/delete/{IObject.Id}");
             if (response.StatusCode == HttpStatusCode.OK)
             {
-                Index = 1;
+                Result = 1;
             }
             else
             {
-                Index = 0;
+                Result = 0;
             }
 
-            return Index;
+            return Result;
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         /// </summary>
         public static async Task<int> Insert(ApplicationHistory IObject)
         {
-            int EnumResult = 0;
+            int Result = 0;
 
             string Object_Json_Serialized = JsonConvert.SerializeObject(IObject, Formatting.Indented);
             // SaveData is given the verb, body, base address and relative path; its own handling
@@ -33,13 +33,13 @@ namespace LifeCertificateDA.ClientData.ApplicantData
 
             if (response.StatusCode == HttpStatusCode.Created)
             {
-                EnumResult = 1;
+                Result = 1;
             }
             else
             {
-                EnumResult = 0;
+                Result = 0;
             }
-            return EnumResult;
+            return Result;
         }
 
 
@@ -48,20 +48,20 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         /// </summary>
         public static async Task<int> Update(ApplicationHistory IObject)
         {
-            int EnumResult = 0;
+            int Result = 0;
 
             string Object_Json_Serialized = JsonConvert.SerializeObject(IObject, Formatting.Indented);
             HttpResponseMessage response = await Serialize.SaveData("PUT", Object_Json_Serialized, BaseURL, APIName + "/update");
 
             if (response.StatusCode == HttpStatusCode.OK)
             {
-                EnumResult = 1;
+                Result = 1;
             }
             else
             {
-                EnumResult = 0;
+                Result = 0;
             }
-            return EnumResult;
+            return Result;
         }
 
         /// <summary>
@@ -70,19 +70,19 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         /// </summary>
         public static async Task<int> Delete(ApplicationHistory IObject)
         {
-            int EnumResult = 0;
+            int Result = 0;
 
             string Object_Json_Serialized = JsonConvert.SerializeObject(IObject, Formatting.Indented);
             HttpResponseMessage response = await Serialize.SaveData("DELETE", Object_Json_Serialized, BaseURL, APIName + $"/delete/{IObject.Id}");
             if (response.StatusCode == HttpStatusCode.OK)
             {
-                EnumResult = 1;
+                Result = 1;
             }
             else
             {
-                EnumResult = 0;
+                Result = 0;
             }
-            return EnumResult;
+            return Result;
         }
 
         // GetAll

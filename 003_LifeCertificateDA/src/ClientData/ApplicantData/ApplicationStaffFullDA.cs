@@ -16,7 +16,7 @@ namespace LifeCertificateDA.ClientData.ApplicantData
 
         public static async Task<int> Insert(ApplicationStaffFull IObject)
         {
-            int EnumResult = 0;
+            int Result = 0;
 
             string Object_Json_Serialized = JsonConvert.SerializeObject(IObject, Formatting.Indented);
             HttpResponseMessage response = await Serialize.SaveData("POST", Object_Json_Serialized, BaseURL, APIName + "/add");
@@ -25,19 +25,19 @@ namespace LifeCertificateDA.ClientData.ApplicantData
             // Created.
             if (response.IsSuccessStatusCode)
             {
-                EnumResult = 1;
+                Result = 1;
             }
             else
             {
-                EnumResult = 0;
+                Result = 0;
             }
-            return EnumResult;
+            return Result;
         }
 
 
         public static async Task<int> Update(ApplicationStaffFull IObject)
         {
-            int EnumResult = 0;
+            int Result = 0;
 
             string Object_Json_Serialized = JsonConvert.SerializeObject(IObject, Formatting.Indented);
             HttpResponseMessage response = await Serialize.SaveData("PUT", Object_Json_Serialized, BaseURL, APIName + "/update");
@@ -46,13 +46,13 @@ namespace LifeCertificateDA.ClientData.ApplicantData
             // this class.
             if (response.StatusCode == HttpStatusCode.OK)
             {
-                EnumResult = 1;
+                Result = 1;
             }
             else
             {
-                EnumResult = 0;
+                Result = 0;
             }
-            return EnumResult;
+            return Result;
         }
         public static async Task<ApplicationStaffFull> GetByValue(string ClientMobileNumber, string TokenNumber)
         {

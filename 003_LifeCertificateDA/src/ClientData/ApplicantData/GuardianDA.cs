@@ -22,20 +22,20 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         /// </summary>
         public static async Task<int> Insert(Guardian IObject)
         {
-            int EnumResult = 0;
+            int Result = 0;
 
             string Object_Json_Serialized = JsonConvert.SerializeObject(IObject, Formatting.Indented);
             HttpResponseMessage response = await Serialize.SaveData("POST", Object_Json_Serialized, BaseURL, APIName + "/add");
 
             if (response.StatusCode == HttpStatusCode.Created)
             {
-                EnumResult = 1;
+                Result = 1;
             }
             else
             {
-                EnumResult = 0;
+                Result = 0;
             }
-            return EnumResult;
+            return Result;
         }
 
 
@@ -44,20 +44,20 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         /// </summary>
         public static async Task<int> Update(Guardian IObject)
         {
-            int EnumResult = 0;
+            int Result = 0;
 
             string Object_Json_Serialized = JsonConvert.SerializeObject(IObject, Formatting.Indented);
             HttpResponseMessage response = await Serialize.SaveData("PUT", Object_Json_Serialized, BaseURL, APIName + "/update");
 
             if (response.StatusCode == HttpStatusCode.OK)
             {
-                EnumResult = 1;
+                Result = 1;
             }
             else
             {
-                EnumResult = 0;
+                Result = 0;
             }
-            return EnumResult;
+            return Result;
         }
 
         /// <summary>
@@ -66,19 +66,19 @@ namespace LifeCertificateDA.ClientData.ApplicantData
         /// </summary>
         public static async Task<int> Delete(Guardian IObject)
         {
-            int EnumResult = 0;
+            int Result = 0;
 
             string Object_Json_Serialized = JsonConvert.SerializeObject(IObject, Formatting.Indented);
             HttpResponseMessage response = await Serialize.SaveData("DELETE", Object_Json_Serialized, BaseURL, APIName + $"/delete/{IObject.Id}");
             if (response.StatusCode == HttpStatusCode.OK)
             {
-                EnumResult = 1;
+                Result = 1;
             }
             else
             {
-                EnumResult = 0;
+                Result = 0;
             }
-            return EnumResult;
+            return Result;
         }
 
         // GetAll
