@@ -94,14 +94,14 @@ public static class AlertHelper
             {
                 LayoutParameters = new LinearLayout.LayoutParams(80, 80),
             };
-            int resource_Id = type switch
+            int resourceId = type switch
             {
                 MessageType.Error => Android.Resource.Drawable.IcDialogAlert,
                 MessageType.Success => Resource.Drawable.check_circle,
                 MessageType.Info => Android.Resource.Drawable.IcDialogInfo,
                 _ => Android.Resource.Drawable.IcDialogInfo
             };
-            icon.SetImageResource(resource_Id);
+            icon.SetImageResource(resourceId);
             icon.SetPadding(10, 0, 20, 0); // Padding for spacing between icon and text
 
             // Message TextView

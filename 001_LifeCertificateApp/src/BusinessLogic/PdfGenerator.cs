@@ -16,7 +16,7 @@ namespace LifeCertificateApp.BusinessLogic
         /// Draws the profile on page 1, with the face photo at the top right and each attachment on
         /// its own page with a fixed 300x200 image box.
         /// </summary>
-        public static async Task<MemoryStream> GenerateApplicantPreviewPdfOld(ApplicantFull iData)
+        public static async Task<MemoryStream> GenerateApplicantPreviewPdfOld(ApplicantFull applicantFull)
         {
             using var document = new PdfDocument();
             var page = document.Pages.Add();
@@ -31,7 +31,7 @@ namespace LifeCertificateApp.BusinessLogic
             g.DrawString("Applicant Profile", font, PdfBrushes.DarkBlue, new PointF(margin, y));
             y += 30;
 
-            var a = iData.Applicant;
+            var a = applicantFull.Applicant;
             float DrawText(string label, string value)
             {
                 g.DrawString(label + ":", fontLabel, PdfBrushes.Black, new PointF(margin, y));
@@ -80,7 +80,7 @@ namespace LifeCertificateApp.BusinessLogic
             }
 
             // Attachments - each on separate page
-            foreach (var attachment in iData.ApplicantAttachments)
+            foreach (var attachment in applicantFull.ApplicantAttachments)
             {
                 var attPage = document.Pages.Add();
                 var ag = attPage.Graphics;
@@ -128,7 +128,7 @@ namespace LifeCertificateApp.BusinessLogic
         /// Same as the previous layout, but each attachment image is scaled to the full page width
         /// and a disclaimer is added on the last page.
         /// </summary>
-        public static async Task<MemoryStream> GenerateApplicantPreviewPdfWithoutFrontBack(ApplicantFull iData)
+        public static async Task<MemoryStream> GenerateApplicantPreviewPdfWithoutFrontBack(ApplicantFull applicantFull)
         {
             using var document = new PdfDocument();
 
@@ -148,7 +148,7 @@ namespace LifeCertificateApp.BusinessLogic
             g1.DrawString("Applicant Profile", titleFont, PdfBrushes.DarkBlue, new PointF(margin, y));
             y += 30;
 
-            var a = iData.Applicant;
+            var a = applicantFull.Applicant;
 
             float DrawText(string label, string value)
             {
@@ -200,7 +200,7 @@ namespace LifeCertificateApp.BusinessLogic
 
 
             // ===== Attachments (image only) =====
-            foreach (var attachment in iData.ApplicantAttachments)
+            foreach (var attachment in applicantFull.ApplicantAttachments)
             {
                 var attPage = document.Pages.Add();
                 var ag = attPage.Graphics;
@@ -277,7 +277,7 @@ namespace LifeCertificateApp.BusinessLogic
         /// remaining attachment, a disclaimer on the last page, and a logo, heading, council name
         /// and page number on every page.
         /// </summary>
-        public static async Task<MemoryStream> GenerateApplicantPreviewPdf(ApplicantFull iData)
+        public static async Task<MemoryStream> GenerateApplicantPreviewPdf(ApplicantFull applicantFull)
         {
             using var document = new PdfDocument();
             var page = document.Pages.Add();
@@ -335,7 +335,7 @@ namespace LifeCertificateApp.BusinessLogic
             g.DrawString("Applicant Profile", titleFont, clientPageHeadingBrush, new PointF(margin, y));
             y += 30;
 
-            var applicant = iData.Applicant;
+            var applicant = applicantFull.Applicant;
 
             float DrawText(string label, string value)
             {
@@ -400,8 +400,8 @@ namespace LifeCertificateApp.BusinessLogic
                 // Only the first attachment of each side type is used; any duplicates of that type
                 // are still added to groupedAttachments below, so they are skipped by the
                 // ungrouped loop and never printed.
-                var front = iData.ApplicantAttachments.FirstOrDefault(a => a.AttachmentTypeName == group.Value[0]);
-                var back = iData.ApplicantAttachments.FirstOrDefault(a => a.AttachmentTypeName == group.Value[1]);
+                var front = applicantFull.ApplicantAttachments.FirstOrDefault(a => a.AttachmentTypeName == group.Value[0]);
+                var back = applicantFull.ApplicantAttachments.FirstOrDefault(a => a.AttachmentTypeName == group.Value[1]);
 
                 // A group page is added when either side exists. The missing side prints a "Not
                 // available" placeholder instead of leaving the page blank.
@@ -505,7 +505,7 @@ namespace LifeCertificateApp.BusinessLogic
             }
 
             // Add remaining ungrouped attachments
-            foreach (var attachment in iData.ApplicantAttachments)
+            foreach (var attachment in applicantFull.ApplicantAttachments)
             {
                 // The match is by type name, so an attachment is skipped if any attachment of the
                 // same type was consumed by a group.
@@ -614,7 +614,7 @@ namespace LifeCertificateApp.BusinessLogic
                 pgWidth = pg.GetClientSize().Width;
                 // The footer baseline sits 40 units above the client bottom, below the disclaimer
                 // band that starts at height - 120.
-                var pgHeight2 = pg.GetClientSize().Height - 40; // reserve 40px at bottom
+                var footerY = pg.GetClientSize().Height - 40; // reserve 40px at bottom
 
                 if (logoImage != null)
                 {
@@ -638,9 +638,9 @@ namespace LifeCertificateApp.BusinessLogic
                 var pageNumberWidth = fontValue.MeasureString(footerText).Width;
 
                 g1.DrawString(municipalCorporationText, fontValue, PdfBrushes.Gray,
-                              new PointF(margin, pgHeight2));
+                              new PointF(margin, footerY));
                 g1.DrawString(footerText, fontValue, PdfBrushes.Gray,
-                              new PointF(pgWidth - margin - pageNumberWidth, pgHeight2));
+                              new PointF(pgWidth - margin - pageNumberWidth, footerY));
             }
 
             var fs = new MemoryStream();

@@ -10,12 +10,12 @@ namespace LifeCertificateApp.UserPages;
 
 public partial class PdfViewerSavePage : ContentPage
 {
-    ApplicantFull iData;
+    private ApplicantFull _applicantFull;
     private readonly UserService _UserService;
     public MainViewModel ViewModel { get; set; }
     User CurrentUser = new User();
 
-    public PdfViewerSavePage(UserService userService, Stream pdfStream, ApplicantFull _iData)
+    public PdfViewerSavePage(UserService userService, Stream pdfStream, ApplicantFull applicantFull)
     {
         InitializeComponent();
         _UserService = userService; 
@@ -27,13 +27,13 @@ public partial class PdfViewerSavePage : ContentPage
         // hidden before the page is ever displayed.
         ShimmerLoading.IsVisible = true;
 
-        // A null stream leaves the viewer empty, while Save still submits iData.
+        // A null stream leaves the viewer empty, while Save still submits the record.
         if (pdfStream != null)
         {
             this.PdfViewer.LoadDocument(pdfStream);
         }
 
-        this.iData = _iData;
+        _applicantFull = applicantFull;
 
         ShimmerLoading.IsVisible = false;
     }
@@ -65,7 +65,7 @@ public partial class PdfViewerSavePage : ContentPage
             ShimmerLoading.IsVisible = true;
             if (await BusinessLogic.CheckInternet.IsAvailable())
             {
-                var response = await ApplicantFullDA.Insert(iData);
+                var response = await ApplicantFullDA.Insert(_applicantFull);
                 // A null Applicant in the response is treated as a failed save; exceptions from
                 // Insert are reported separately by the catch below.
                 if (response.Applicant != null)

@@ -395,7 +395,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
             UDIDNumber = udidNo,
             DisabilityPercentage = ParseDecimal(txtDisabilityPercentage?.Value),
             ClientName = ClientName,
-            ClientMobileNumber = ClientMobileNiumber,
+            ClientMobileNumber = ClientMobileNumber,
             SalutationName = cmbSalutation?.Text?.Trim() ?? "",
             GenderName = cmbGender?.Text?.Trim() ?? "",
             CountryName = "India",

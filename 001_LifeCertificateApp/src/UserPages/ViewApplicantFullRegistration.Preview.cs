@@ -21,11 +21,11 @@ namespace LifeCertificateApp.UserPages;
 public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycleAware
 {
     private string ClientName = "";
-    private string ClientMobileNiumber = "9999999999";
+    private string ClientMobileNumber = "9999999999";
     private DateTime DateOfBirth;
     private DateTime ExpiryDate;
-    private LifeCertificateClass.ClientData.ApplicantData.Plain.ApplicantFull iData;
-    #region  Page 1: Basic Details
+    private LifeCertificateClass.ClientData.ApplicantData.Plain.ApplicantFull _applicantFull;
+    #region Preview
     /// <summary>
     /// Validates every section of the registration form, gathers the errors per section, and only
     /// when none remain builds the full applicant record, renders the preview PDF and opens the
@@ -132,7 +132,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
 
             #endregion Validations - Basic Details
 
-            #region Validations - Appliacant Photo 
+            #region Validations - Applicant Photo 
 
             // Face Valid
             if (!isFace)
@@ -150,7 +150,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                 AllOk = false;
             }
 
-            #endregion  Validations - Appliacant Photo 
+            #endregion  Validations - Applicant Photo 
 
             #region Validations - Required Documents
 
@@ -194,7 +194,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
             // This lookup runs even when the UDID number just failed format validation, so a
             // malformed number still costs a call. A result with Id above zero means this client
             // already has an applicant with the same UDID number.
-            var udidValidator = await ApplicantDA.GetByValue(ClientMobileNiumber, tempUDIDNo);
+            var udidValidator = await ApplicantDA.GetByValue(ClientMobileNumber, tempUDIDNo);
 
             if (udidValidator.Id > 0)
             {
@@ -492,7 +492,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                     UDIDNumber = tempUDIDNo,
                     DisabilityPercentage = Convert.ToDecimal(txtDisabilityPercentage.Value.ToString().Replace("_", "").Replace(" ", "")),
                     ClientName = ClientName,
-                    ClientMobileNumber = ClientMobileNiumber,
+                    ClientMobileNumber = ClientMobileNumber,
                     SalutationName = cmbSalutation.Text,
                     GenderName = cmbGender.Text,
                     CountryName = "India",
@@ -514,7 +514,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                     LastUpdateDate = DateTime.Now,
                     ApplicantName = txtPersonName.Text,
                     UDIDNumber = tempUDIDNo,
-                    ClientMobileNumber = ClientMobileNiumber,
+                    ClientMobileNumber = ClientMobileNumber,
                     ClientName = ClientName,
                     AttachmentTypeName = "Aadhaar Card Front",
                     ExpiryTypeName = "Permanent"
@@ -530,7 +530,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                     LastUpdateDate = DateTime.Now,
                     ApplicantName = txtPersonName.Text,
                     UDIDNumber = tempUDIDNo,
-                    ClientMobileNumber = ClientMobileNiumber,
+                    ClientMobileNumber = ClientMobileNumber,
                     ClientName = ClientName,
                     AttachmentTypeName = "Aadhaar Card Back",
                     ExpiryTypeName = "Permanent"
@@ -549,7 +549,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                     LastUpdateDate = DateTime.Now,
                     ApplicantName = txtPersonName.Text,
                     UDIDNumber = tempUDIDNo,
-                    ClientMobileNumber = ClientMobileNiumber,
+                    ClientMobileNumber = ClientMobileNumber,
                     ClientName = ClientName,
                     AttachmentTypeName = "UDID Card Front",
                     ExpiryTypeName = cmbExpiryType.Text,
@@ -565,7 +565,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                     LastUpdateDate = DateTime.Now,
                     ApplicantName = txtPersonName.Text,
                     UDIDNumber = tempUDIDNo,
-                    ClientMobileNumber = ClientMobileNiumber,
+                    ClientMobileNumber = ClientMobileNumber,
                     ClientName = ClientName,
                     AttachmentTypeName = "UDID Card Back",
                     ExpiryTypeName = cmbExpiryType.Text,
@@ -581,7 +581,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                     LastUpdateDate = DateTime.Now,
                     ApplicantName = txtPersonName.Text,
                     UDIDNumber = tempUDIDNo,
-                    ClientMobileNumber = ClientMobileNiumber,
+                    ClientMobileNumber = ClientMobileNumber,
                     ClientName = ClientName,
                     AttachmentTypeName = "Income Certificate",
                     ExpiryTypeName = "Permanent"
@@ -597,7 +597,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                     LastUpdateDate = DateTime.Now,
                     ApplicantName = txtPersonName.Text,
                     UDIDNumber = tempUDIDNo,
-                    ClientMobileNumber = ClientMobileNiumber,
+                    ClientMobileNumber = ClientMobileNumber,
                     ClientName = ClientName,
                     AttachmentTypeName = "Medical Certificate",
                     ExpiryTypeName = "Permanent",
@@ -613,7 +613,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                     LastUpdateDate = DateTime.Now,
                     ApplicantName = txtPersonName.Text,
                     UDIDNumber = tempUDIDNo,
-                    ClientMobileNumber = ClientMobileNiumber,
+                    ClientMobileNumber = ClientMobileNumber,
                     ClientName = ClientName,
                     AttachmentTypeName = "Bank Passbook",
                     ExpiryTypeName = "Permanent",
@@ -643,7 +643,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                         LastUpdateDate = DateTime.Now,
                         ApplicantName = txtPersonName.Text,
                         UDIDNumber = tempUDIDNo,
-                        ClientMobileNumber = ClientMobileNiumber,
+                        ClientMobileNumber = ClientMobileNumber,
                         ClientName = ClientName,
                         AttachmentTypeName = "Voter Id Card Front",
                         ExpiryTypeName = "Permanent"
@@ -659,7 +659,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                         LastUpdateDate = DateTime.Now,
                         ApplicantName = txtPersonName.Text,
                         UDIDNumber = tempUDIDNo,
-                        ClientMobileNumber = ClientMobileNiumber,
+                        ClientMobileNumber = ClientMobileNumber,
                         ClientName = ClientName,
                         AttachmentTypeName = "Voter Id Card Back",
                         ExpiryTypeName = "Permanent"
@@ -681,7 +681,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                         LastUpdateDate = DateTime.Now,
                         ApplicantName = txtPersonName.Text,
                         UDIDNumber = tempUDIDNo,
-                        ClientMobileNumber = ClientMobileNiumber,
+                        ClientMobileNumber = ClientMobileNumber,
                         ClientName = ClientName,
                         AttachmentTypeName = "Bonafied Certificate",
                         ExpiryTypeName = "Permanent"
@@ -702,7 +702,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                         LastUpdateDate = DateTime.Now,
                         ApplicantName = txtPersonName.Text,
                         UDIDNumber = tempUDIDNo,
-                        ClientMobileNumber = ClientMobileNiumber,
+                        ClientMobileNumber = ClientMobileNumber,
                         ClientName = ClientName,
                         AttachmentTypeName = "NOC",
                         ExpiryTypeName = "Permanent"
@@ -711,9 +711,9 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                     applicantAttachmentList.Add(ApplicantAttachmentNOC);
                 }
 
-                // The record is kept in iData so the PDF generator and the save page both receive
-                // the same instance.
-                iData = new LifeCertificateClass.ClientData.ApplicantData.Plain.ApplicantFull()
+                // The record is kept in _applicantFull so the PDF generator and the save page both
+                // receive the same instance.
+                _applicantFull = new LifeCertificateClass.ClientData.ApplicantData.Plain.ApplicantFull()
                 {
                     Applicant = ApplicantData,
                     ApplicantAttachments = applicantAttachmentList
@@ -733,7 +733,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                         ApplicantName = txtPersonName.Text,
                         UDIDNumber = tempUDIDNo,
                         ClientName = ClientName,
-                        ClientMobileNumber = ClientMobileNiumber,
+                        ClientMobileNumber = ClientMobileNumber,
                         RelationName = cmbRelation.Text,
                     };
 
@@ -749,7 +749,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                         UDIDNumber = tempUDIDNo,
                         GuardianName = txtGuardianName.Text,
                         GuardianMobileNumber = txtGuardianMobileNumber.Text,
-                        ClientMobileNumber = ClientMobileNiumber,
+                        ClientMobileNumber = ClientMobileNumber,
                         ClientName = ClientName,
                         AttachmentTypeName = "Voter Id Card Front",
                         ExpiryTypeName = "Permanent"
@@ -767,7 +767,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                         UDIDNumber = tempUDIDNo,
                         GuardianName = txtGuardianName.Text,
                         GuardianMobileNumber = txtGuardianMobileNumber.Text,
-                        ClientMobileNumber = ClientMobileNiumber,
+                        ClientMobileNumber = ClientMobileNumber,
                         ClientName = ClientName,
                         AttachmentTypeName = "Voter Id card Back",
                         ExpiryTypeName = "Permanent"
@@ -777,14 +777,14 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                     guardianAttachmentList.Add(GuardianAttachmentVoterIdFront);
                     guardianAttachmentList.Add(GuardianAttachmentVoterIdBack);
 
-                    iData.Guardian = GuardianData;
-                    iData.GuardianAttachments = guardianAttachmentList;
+                    _applicantFull.Guardian = GuardianData;
+                    _applicantFull.GuardianAttachments = guardianAttachmentList;
                 }
                 else
                 {
                     // Adults still get a guardian record with empty name, mobile and relation and
                     // an empty attachment list, so Guardian and GuardianAttachments are never null
-                    // on iData.
+                    // on _applicantFull.
                     var GuardianData = new Guardian
                     {
                         GuardianName = "",  // NA (Not Applicable)
@@ -794,23 +794,23 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                         ApplicantName = txtPersonName.Text,
                         UDIDNumber = tempUDIDNo,
                         ClientName = ClientName,
-                        ClientMobileNumber = ClientMobileNiumber,
+                        ClientMobileNumber = ClientMobileNumber,
                         RelationName = "", // NA (Not Applicable)
                     };
 
                     List<GuardianAttachment> guardianAttachmentList = new List<GuardianAttachment>();
 
-                    iData.Guardian = GuardianData;
-                    iData.GuardianAttachments = guardianAttachmentList;
+                    _applicantFull.Guardian = GuardianData;
+                    _applicantFull.GuardianAttachments = guardianAttachmentList;
                 }
 
-                var pdfStream = await PdfGenerator.GenerateApplicantPreviewPdf(iData);
+                var pdfStream = await PdfGenerator.GenerateApplicantPreviewPdf(_applicantFull);
                 // The stream is rewound because the generator may leave it at its end after
                 // writing, and the viewer reads from the current position.
                 pdfStream.Position = 0;
                 ViewModel.PdfVM.PdfStream = pdfStream;
 
-                await Navigation.PushAsync(new PdfViewerSavePage(_UserService, pdfStream, iData));
+                await Navigation.PushAsync(new PdfViewerSavePage(_UserService, pdfStream, _applicantFull));
 
                 #endregion
             }
@@ -832,5 +832,5 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
             ShimmerLoading.IsVisible = false;
         }
     }
-    #endregion  Page 1: Basic Details   
+    #endregion Preview   
 }

@@ -360,8 +360,8 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
             // age split, with age taken again from the date-of-birth text.
             case 6:
                 {
-                    int getAge = GetAgeInYears(dtDOB.Text);
-                    if (getAge < 18)
+                    int age = GetAgeInYears(dtDOB.Text);
+                    if (age < 18)
                     {
                         Dispatcher.Dispatch(async () =>
                         {
@@ -433,7 +433,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
             await AlertHelper.ShowMessage("Invalid Date of Birth. Please Check!!!", MessageType.Error);
             return;
         }
-        int getAge = GetAgeInYears(dtDOB.Text);
+        int age = GetAgeInYears(dtDOB.Text);
         switch (selectedDocumentIndex)
         {
             case 0:
@@ -478,7 +478,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                     }
                     // Benefit bands by age. Ages 0 to 12 get ₹500 and ages 13 to 17 get ₹1000,
                     // both only at 40–100%. Adults fall through to the last set of bands.
-                    if (getAge >= 0 && getAge < 13)
+                    if (age >= 0 && age < 13)
                     {
                         if (percentage >= 40 && percentage <= 100)
                         {
@@ -489,7 +489,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                             ViewModel.BottomSheetVM.Message = "Note: As per the selected category by you, you are eligible of ₹0, Kindly note that, amount will be disbursed if all the submitted documents meet the requirements.";
                         }
                     }
-                    else if (getAge >= 13 && getAge < 18)
+                    else if (age >= 13 && age < 18)
                     {
                         if (percentage >= 40 && percentage <= 100)
                         {
@@ -551,7 +551,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                     }
                     else
                     {
-                        if (getAge < 18)
+                        if (age < 18)
                         {
                             Dispatcher.Dispatch(async () =>
                             {
@@ -579,7 +579,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                 }
             case 2:
                 {
-                    if (getAge < 18)
+                    if (age < 18)
                     {
                         Dispatcher.Dispatch(async () =>
                         {
@@ -606,7 +606,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                 }
             case 3:
                 {
-                    if (getAge < 18)
+                    if (age < 18)
                     {
                         Dispatcher.Dispatch(async () =>
                         {
@@ -705,8 +705,8 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
             // The shimmer is shown before validation. The finally block hides it on every path,
             // including the early returns and exceptions.
             ShimmerLoading.IsVisible = true;
-            string txtValidateIFSC = txtIFSCCode.Text;
-            if (string.IsNullOrEmpty(txtValidateIFSC))
+            string ifscCode = txtIFSCCode.Text;
+            if (string.IsNullOrEmpty(ifscCode))
             {
                 await AlertHelper.ShowMessage("Invalid IFSC Code!!!", MessageType.Error);
                 return;
@@ -715,7 +715,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
             {
                 // The format check runs before the lookup, so only strings that pass
                 // ValidateIfscCode reach GetByIFSC.
-                if (!BusinessLogic.ValidationHelper.ValidateIfscCode("IFSC Code", txtValidateIFSC, out string errorMessage))
+                if (!BusinessLogic.ValidationHelper.ValidateIfscCode("IFSC Code", ifscCode, out string errorMessage))
                 {
                     await AlertHelper.ShowMessage(errorMessage, MessageType.Error);
                     return;

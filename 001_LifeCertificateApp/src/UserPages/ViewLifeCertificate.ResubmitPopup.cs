@@ -12,7 +12,7 @@ public partial class ViewLifeCertificate : ContentPage, IPageLifecycleAware
 	private void ReSubmitBtnClicked()
 	{
 		CustomPopup.IsOpen = false;
-		viewModel.OnClickSubmitDriver();
+		viewModel.OnClickSubmit();
 	}
 
 	private void NoBtnClicked() => CustomPopup.IsOpen = false;

@@ -62,7 +62,7 @@ namespace LifeCertificateApp.UserPages
         }
         private void ButtonSearchUDIDNumber_Clicked(object? sender, EventArgs e)
         {
-            viewModel.OnclickViewLC();
+            viewModel.OnClickViewLC();
         }
 
         private void btnOpenApplicantPopup_Clicked(object? sender, EventArgs e)
@@ -85,13 +85,13 @@ namespace LifeCertificateApp.UserPages
             popupMessage.HeaderTitle = "Camera Notification";
             try
             { 
-                OperationResult opr = await cameraView.SaveApplicantPhoto(CameraView.photoPreview,CameraVM);
+                OperationResult result = await cameraView.SaveApplicantPhoto(CameraView.photoPreview,CameraVM);
                 
 
                 
                 // On success the message popup is closed; on failure it is opened with the error
                 // text.
-                if (opr.IsSuccessful)
+                if (result.IsSuccessful)
                 {
                     popupMessage.HeaderTitle = "Camera Notification";
                     await Toast.Make("Picture capture was successful.", CommunityToolkit.Maui.Core.ToastDuration.Short).Show();
@@ -105,7 +105,7 @@ namespace LifeCertificateApp.UserPages
                 else
                 {
                     
-                    popupMessage.Message = $"Failed: {opr.Exception.Message}";
+                    popupMessage.Message = $"Failed: {result.Exception.Message}";
                     popupMessage.IsOpen = true;
                 }
             }catch (Exception ex)
@@ -117,7 +117,7 @@ namespace LifeCertificateApp.UserPages
         private async void ButtonSave_Clicked(object? sender, EventArgs e)
         {
             
-            viewModel.OnClickSubmitDriver();
+            viewModel.OnClickSubmit();
         }
        
 
@@ -125,7 +125,7 @@ namespace LifeCertificateApp.UserPages
         {
 
             
-            await showPdfFileAsync();
+            await ShowPdfFileAsync();
             
             // The popup opens even when nothing was loaded, so it may show an empty viewer.
             PdfPopup.Show();
@@ -135,7 +135,7 @@ namespace LifeCertificateApp.UserPages
         /// The shimmer covers the page while the form loads and is hidden at the end of every
         /// branch, unless a call throws first.
         /// </summary>
-        private async Task showPdfFileAsync()
+        private async Task ShowPdfFileAsync()
         {
             
             ShimmerLoading.IsVisible = true;
@@ -143,7 +143,7 @@ namespace LifeCertificateApp.UserPages
             // When this flag is set, the form is loaded whatever the Applicant value is.
             if (viewModel.LifeCert.IsReadPDFFile)
             {
-                if (await viewModel.showPdfFileAsync())
+                if (await viewModel.ShowPdfFileAsync())
                 {
                     pdfViewerControl.LoadDocument(viewModel.MemoryFileStream);
                     await Task.Delay(200);
@@ -161,7 +161,7 @@ namespace LifeCertificateApp.UserPages
                 // their own message, and any other negative value shows nothing.
                 if (applicant > 0 || applicant == -2)
                 {
-                    if (await viewModel.showPdfFileAsync())
+                    if (await viewModel.ShowPdfFileAsync())
                     {
                         pdfViewerControl.LoadDocument(viewModel.MemoryFileStream);
                         await Task.Delay(200);

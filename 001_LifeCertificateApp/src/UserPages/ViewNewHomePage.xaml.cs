@@ -47,9 +47,9 @@ public partial class ViewNewHomePage : ContentPage
 
             // A new ApplicantFullService is created on every tap, so registration state is not
             // shared between visits to that page.
-            ApplicantFullService ApplicantFullService = new ApplicantFullService();
-            var opage = new ViewApplicantFullRegistration(_UserService, ApplicantFullService);
-            await Navigation.PushAsync(opage);
+            ApplicantFullService applicantFullService = new ApplicantFullService();
+            var page = new ViewApplicantFullRegistration(_UserService, applicantFullService);
+            await Navigation.PushAsync(page);
         }
         catch (Exception ex)
         {
@@ -69,8 +69,8 @@ public partial class ViewNewHomePage : ContentPage
         await Task.Delay(100);
         try
         {
-            var opage = new ViewLifeCertificate(_UserService);
-            await Navigation.PushAsync(opage);
+            var page = new ViewLifeCertificate(_UserService);
+            await Navigation.PushAsync(page);
         }
         catch (Exception ex)
         {
@@ -88,8 +88,8 @@ public partial class ViewNewHomePage : ContentPage
         await Task.Delay(100);
         try
         {
-            var opage = new ViewHistory(_UserService);
-            await Navigation.PushAsync(opage);
+            var page = new ViewHistory(_UserService);
+            await Navigation.PushAsync(page);
         }
         catch (Exception ex)
         {
@@ -110,8 +110,8 @@ public partial class ViewNewHomePage : ContentPage
         await Task.Delay(100);
         try
         {
-            var opage = new ViewHelpPage(_UserService);
-            await Navigation.PushAsync(opage);
+            var page = new ViewHelpPage(_UserService);
+            await Navigation.PushAsync(page);
         }
         catch (Exception ex)
         {
@@ -129,8 +129,8 @@ public partial class ViewNewHomePage : ContentPage
         await Task.Delay(100);
         try
         {
-            var opage = new ViewAbout(_UserService);
-            await Navigation.PushAsync(opage);
+            var page = new ViewAbout(_UserService);
+            await Navigation.PushAsync(page);
         }
         catch (Exception ex)
         {
@@ -148,8 +148,8 @@ public partial class ViewNewHomePage : ContentPage
         await Task.Delay(100);
         try
         {
-            var opage = new ViewDocuments(_UserService);
-            await Navigation.PushAsync(opage);
+            var page = new ViewDocuments(_UserService);
+            await Navigation.PushAsync(page);
         }
         catch (Exception ex)
         {

@@ -53,7 +53,7 @@ namespace LifeCertificateApp.ViewModels
         /// </summary>
         public event Action<string> MessageRaised;
 
-        public async void OnclickViewLC()
+        public async void OnClickViewLC()
         {
             ObsViewLC.Clear();
             CameraVM.IsCapturingPhoto = false;
@@ -104,7 +104,7 @@ namespace LifeCertificateApp.ViewModels
         /// Makes the registration form of the found applicant into MemoryFileStream; false when no
         /// applicant is loaded.
         /// </summary>
-        public async Task<bool> showPdfFileAsync()
+        public async Task<bool> ShowPdfFileAsync()
         {
             if (_ApplicantFull.Applicant == null || _ApplicantFull.Applicant.Id <= 0)
                 return false;
@@ -115,7 +115,7 @@ namespace LifeCertificateApp.ViewModels
         /// <summary>
         /// Matches the captured photo to the applicant, then saves this month's life certificate.
         /// </summary>
-        public async void OnClickSubmitDriver()
+        public async void OnClickSubmit()
         {
             var applicant = _ApplicantFull.Applicant;
             try
