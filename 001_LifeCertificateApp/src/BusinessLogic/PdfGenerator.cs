@@ -294,9 +294,9 @@ namespace LifeCertificateApp.BusinessLogic
             // this throws before any page is drawn.
             var formColor = (Color)Application.Current.Resources["TextColor"];
             var PdfColor = Syncfusion.Drawing.Color.FromArgb(
-                                      (int)((byte)(formColor.Red * 255)),
-                                      (int)((byte)(formColor.Green * 255)),
-                                      (int)((byte)(formColor.Blue * 255))
+                                      (byte)(formColor.Red * 255),
+                                      (byte)(formColor.Green * 255),
+                                      (byte)(formColor.Blue * 255)
 
                                   );
             var clientPageHeadingBrush = new PdfSolidBrush(PdfColor);
@@ -572,7 +572,7 @@ namespace LifeCertificateApp.BusinessLogic
             // The disclaimer goes on whatever page was added last: profile, group or single
             // attachment. It draws on top of that page's content, starting 120 units above the
             // bottom.
-            var lastPage = document.Pages[document.Pages.Count - 1];;
+            var lastPage = document.Pages[document.Pages.Count - 1];
             var finalPg = lastPage.Graphics;
 
             // Add Disclaimer after all content, on the last page

@@ -231,20 +231,12 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
             }
 
             // Disability percentage validation
-            string temp = txtDisabilityPercentage.Text.Replace("_", "").Replace(" ", "");
-            double Percentage = 0;
+            string percentageText = txtDisabilityPercentage.Text.Replace("_", "").Replace(" ", "");
 
             // Text that does not parse as a number leaves Percentage at 0, so it is rejected by
             // the same range check as an entered zero. Accepted values are above 0 and at most
             // 100; fractional values such as 40.5 also pass.
-            if (double.TryParse(temp, out double persentage))
-            {
-                Percentage = persentage;
-            }
-            else
-            {
-                Percentage = 0;
-            }
+            double.TryParse(percentageText, out double Percentage);
 
             if (Percentage == 0 || Percentage > 100)
             {

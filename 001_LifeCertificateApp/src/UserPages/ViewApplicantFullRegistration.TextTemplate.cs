@@ -8,7 +8,7 @@ namespace LifeCertificateApp.UserPages
         // Create a template for wrapped text
         private static DataTemplate CreateTextTemplate()
         {
-            var textTemplate = new DataTemplate(() => 
+            return new DataTemplate(() =>
             {
                 var label = new Label
                 {
@@ -23,8 +23,6 @@ namespace LifeCertificateApp.UserPages
                 // Cell-based lists need a Cell here, so the label is wrapped in a ViewCell.
                 return new ViewCell { View = label };
             });
-
-            return textTemplate;
         }
     }
 }

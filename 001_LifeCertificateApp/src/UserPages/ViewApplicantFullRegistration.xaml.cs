@@ -26,8 +26,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
         {
             ViewModel.GuardianVM.IsGuardianVisible = false;
             ViewModel.GuardianVM.IsAdult = true;
-            List<Purpose> filteredPurposes = new List<Purpose>();
-            filteredPurposes = _Purposes.Where(p => p.DepartmentName == "Adult").ToList();
+            List<Purpose> filteredPurposes = _Purposes.Where(p => p.DepartmentName == "Adult").ToList();
             cmbPurpose.ItemsSource = filteredPurposes;
             // The first adult purpose is selected automatically. The minor list is left without a
             // selection, so page 1 blocks on "Please Select Purpose" until the user picks one.
@@ -40,8 +39,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
         {
             ViewModel.GuardianVM.IsGuardianVisible = true;
             ViewModel.GuardianVM.IsAdult = false;
-            List<Purpose> filteredPurposes = new List<Purpose>();
-            filteredPurposes = _Purposes.Where(p => p.DepartmentName == "Minor").ToList();
+            List<Purpose> filteredPurposes = _Purposes.Where(p => p.DepartmentName == "Minor").ToList();
             cmbPurpose.ItemsSource = filteredPurposes;
         }
     }
@@ -55,7 +53,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
     /// </summary>
     private void chkLocalResident_CheckedChanged(object sender, StateChangedEventArgs e)
     {
-        if (((e.IsChecked == true)))
+        if (e.IsChecked == true)
         {
 
             // This matches on the combo text, while cmbPurpose_SelectionChanged matches on
@@ -72,7 +70,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
             }
 
         }
-        else if (((e.IsChecked == false)))
+        else if (e.IsChecked == false)
         {
             ViewModel.GuardianVM.BonafiedRequired = false;
             ViewModel.GuardianVM.NOCRequired = true;
@@ -453,17 +451,9 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                     // The masked entry pads unfilled positions with underscores and spaces, so
                     // these are stripped before parsing. For example, "45_" becomes "45".
                     string cleanedValue = txtDisabilityPercentage.Text.Replace("_", "").Replace(" ", "");
-                    double percentage = 0;
                     // Text that cannot be parsed, including empty text, becomes 0 so that the
                     // range check below rejects it.
-                    if (double.TryParse(cleanedValue, out double result))
-                    {
-                        percentage = result;
-                    }
-                    else
-                    {
-                        percentage = 0;
-                    }
+                    double.TryParse(cleanedValue, out double percentage);
                     // Only values in (0, 100] pass. A value such as 5 passes this check but still
                     // earns ₹0 in the bands below.
                     if (percentage <= 0 || percentage > 100)
@@ -721,8 +711,7 @@ public partial class ViewApplicantFullRegistration : ContentPage, IPageLifecycle
                     return;
                 }
             }
-            BankBranchDetail Branch = new BankBranchDetail();
-            Branch = await LifeCertificateDA.Master.BankBranchDetailDA.GetByIFSC(txtIFSCCode.Text);
+            BankBranchDetail Branch = await LifeCertificateDA.Master.BankBranchDetailDA.GetByIFSC(txtIFSCCode.Text);
             lblBankName.Text = Branch.BANK;
             lblBankBranchName.Text = Branch.BRANCH;
         }

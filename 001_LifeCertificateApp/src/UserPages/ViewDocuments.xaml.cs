@@ -8,8 +8,8 @@ namespace LifeCertificateApp.UserPages;
 
 public partial class ViewDocuments : ContentPage, IPageLifecycleAware
 {
-    private readonly LifeCertificateApp.BusinessLogic.Services.UserService _UserService;
-    public ViewDocuments(LifeCertificateApp.BusinessLogic.Services.UserService userService)
+    private readonly UserService _UserService;
+    public ViewDocuments(UserService userService)
     {
         InitializeComponent();
         _UserService = userService;

@@ -63,7 +63,7 @@ namespace LifeCertificateApp.UserPages
                     return;
                 }
                 string OTP = GenerateOTP();
-                LifeCertificateClass.Services.User user = new LifeCertificateClass.Services.User();
+                User user = new User();
                 if (txtMobileNumber.Text == "9000000000")
                 {
                     OTP = "1234";

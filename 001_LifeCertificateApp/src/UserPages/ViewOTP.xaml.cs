@@ -20,7 +20,7 @@ public partial class ViewOTP : ContentPage
     private int _countdown = 30;
     // Wrong codes entered for the current OTP; the third one expires it until a resend.
     private int _wrongOtpAttempts;
-    LifeCertificateClass.Services.User CurrentUser = new LifeCertificateClass.Services.User();
+    User CurrentUser = new User();
     public ViewOTP(UserService userService)
     {
         InitializeComponent();
@@ -44,8 +44,7 @@ public partial class ViewOTP : ContentPage
 
         if (isOtpMatch && isOtpNotExpired)
         {
-            bool IsInternetAvailable = await CheckInternet.IsAvailable();
-            if(IsInternetAvailable)
+            if (await CheckInternet.IsAvailable())
             {
                 Microsoft.Maui.Controls.Application.Current.MainPage = new NavigationPage(new ViewNewHomePage(_UserService))
                 {
@@ -124,8 +123,7 @@ public partial class ViewOTP : ContentPage
         _UserService.SetData(CurrentUser);
 
 
-        bool IsInternetAvailable = await CheckInternet.IsAvailable();
-        if (IsInternetAvailable)
+        if (await CheckInternet.IsAvailable())
         {
             await SmsDA.SendSmsAsync(CurrentUser.MobileNumber, OTP);
             await AlertHelper.ShowMessage("SMS Sent To Mobile Number!!!", MessageType.Success, 5);
