@@ -27,7 +27,7 @@ namespace LifeCertificateApp
             SyncfusionLicenseProvider.RegisterLicense("YOUR_SYNCFUSION_LICENSE_KEY");
 
 
-            // ✅ Force English culture
+            // Force English culture
             CultureInfo culture = new CultureInfo("en-US");
             // Pins the light appearance regardless of the device's dark mode setting.
             Current.UserAppTheme = AppTheme.Light;
@@ -35,7 +35,7 @@ namespace LifeCertificateApp
             Thread.CurrentThread.CurrentCulture = culture;
             Thread.CurrentThread.CurrentUICulture = culture;
 
-            // ✅ Load saved or default theme
+            // Load saved or default theme
             string savedTheme = Preferences.Get("AppTheme", "Light");
             SetTheme(savedTheme);
         }

@@ -132,7 +132,7 @@ public partial class CaptureDocumentPage : ContentPage
 				return;
 			}
 
-			// 1️⃣ READ FROM STREAM ONCE (fast)
+			// Read the stream once
 			byte[] originalBytes;
 			using (var ms = new MemoryStream(200_000)) // pre-allocate ~200KB
 			{
@@ -140,7 +140,7 @@ public partial class CaptureDocumentPage : ContentPage
 				originalBytes = ms.ToArray();
 			}
 
-			// 2️⃣ HEAVY PROCESSING ON BACKGROUND THREAD
+			// Heavy processing on a background thread
 			var processedBytes = await Task.Run(() =>
 			{
 				// Only the exact strings "Photo" and "Document" are resized and greyed; any other
@@ -159,7 +159,7 @@ public partial class CaptureDocumentPage : ContentPage
 				};
 			});
 
-			// 3️⃣ UI + NAVIGATION ON MAIN THREAD
+			// UI and navigation on the main thread
 			await MainThread.InvokeOnMainThreadAsync(async () =>
 			{
 				// Create result: bytes + base64 + IMAGE
