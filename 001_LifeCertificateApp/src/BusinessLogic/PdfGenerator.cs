@@ -11,7 +11,7 @@ namespace LifeCertificateApp.BusinessLogic
 {
     public static class PdfGenerator
     {
-        #region trial
+        #region Preview PDF
         /// <summary>
         /// Draws the profile on page 1, with the face photo at the top right and each attachment on
         /// its own page with a fixed 300x200 image box.

@@ -198,7 +198,7 @@ namespace LifeCertificateApp.UserPages
             popupMessage.HeaderTitle = "";
             popupMessage.Message = "";
         }
-        #region IPageLifecycleAware implementation--
+        #region IPageLifecycleAware implementation
         /// <summary>
         /// Keeps IsPageVisible true only while this page is on screen.
         /// </summary>
