@@ -124,14 +124,14 @@ namespace LifeCertificateDA.Demographics
             if (httpResponse.IsSuccessStatusCode)
             {
                 // Not-found and failure both return a default City, never null.
-                var list = JsonConvert.DeserializeObject<City>(apiResponse) ?? new City();
+                var item = JsonConvert.DeserializeObject<City>(apiResponse) ?? new City();
 
-                return list;
+                return item;
             }
             else
             {
-                var list = new City();
-                return list;
+                var item = new City();
+                return item;
             }
         }
         /// <summary>
@@ -149,14 +149,14 @@ namespace LifeCertificateDA.Demographics
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {
-                var list = JsonConvert.DeserializeObject<City>(apiResponse) ?? new City();
+                var item = JsonConvert.DeserializeObject<City>(apiResponse) ?? new City();
 
-                return list;
+                return item;
             }
             else
             {
-                var list = new City();
-                return list;
+                var item = new City();
+                return item;
             }
         }
     }

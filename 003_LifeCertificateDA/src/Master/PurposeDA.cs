@@ -148,14 +148,14 @@ namespace LifeCertificateDA.Master
             {
                 // Not-found and failure both come back as a default-constructed Purpose, never
                 // null. Callers must inspect its fields to tell them apart.
-                var list = JsonConvert.DeserializeObject<Purpose>(apiResponse) ?? new Purpose();
+                var item = JsonConvert.DeserializeObject<Purpose>(apiResponse) ?? new Purpose();
 
-                return list;
+                return item;
             }
             else
             {
-                var list = new Purpose();
-                return list;
+                var item = new Purpose();
+                return item;
             }
         }
         /// <summary>
@@ -173,14 +173,14 @@ namespace LifeCertificateDA.Master
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {
-                var list = JsonConvert.DeserializeObject<Purpose>(apiResponse) ?? new Purpose();
+                var item = JsonConvert.DeserializeObject<Purpose>(apiResponse) ?? new Purpose();
 
-                return list;
+                return item;
             }
             else
             {
-                var list = new Purpose();
-                return list;
+                var item = new Purpose();
+                return item;
             }
         }
     }

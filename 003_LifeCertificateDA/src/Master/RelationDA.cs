@@ -122,14 +122,14 @@ namespace LifeCertificateDA.Master
             if (httpResponse.IsSuccessStatusCode)
             {
                 // Not-found and failure both return a default Relation, never null.
-                var list = JsonConvert.DeserializeObject<Relation>(apiResponse) ?? new Relation();
+                var item = JsonConvert.DeserializeObject<Relation>(apiResponse) ?? new Relation();
 
-                return list;
+                return item;
             }
             else
             {
-                var list = new Relation();
-                return list;
+                var item = new Relation();
+                return item;
             }
         }
         /// <summary>
@@ -147,14 +147,14 @@ namespace LifeCertificateDA.Master
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {
-                var list = JsonConvert.DeserializeObject<Relation>(apiResponse) ?? new Relation();
+                var item = JsonConvert.DeserializeObject<Relation>(apiResponse) ?? new Relation();
 
-                return list;
+                return item;
             }
             else
             {
-                var list = new Relation();
-                return list;
+                var item = new Relation();
+                return item;
             }
         }
     }

@@ -123,14 +123,14 @@ namespace LifeCertificateDA.Master
             if (httpResponse.IsSuccessStatusCode)
             {
                 // A missing record and an error look the same: a default Salutation, never null.
-                var list = JsonConvert.DeserializeObject<Salutation>(apiResponse) ?? new Salutation();
+                var item = JsonConvert.DeserializeObject<Salutation>(apiResponse) ?? new Salutation();
 
-                return list;
+                return item;
             }
             else
             {
-                var list = new Salutation();
-                return list;
+                var item = new Salutation();
+                return item;
             }
         }
         /// <summary>
@@ -148,14 +148,14 @@ namespace LifeCertificateDA.Master
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {
-                var list = JsonConvert.DeserializeObject<Salutation>(apiResponse) ?? new Salutation();
+                var item = JsonConvert.DeserializeObject<Salutation>(apiResponse) ?? new Salutation();
 
-                return list;
+                return item;
             }
             else
             {
-                var list = new Salutation();
-                return list;
+                var item = new Salutation();
+                return item;
             }
         }
     }

@@ -121,14 +121,14 @@ namespace LifeCertificateDA.Master
             if (httpResponse.IsSuccessStatusCode)
             {
                 // Not-found and failure both return a default Scheme rather than null.
-                var list = JsonConvert.DeserializeObject<Scheme>(apiResponse) ?? new Scheme();
+                var item = JsonConvert.DeserializeObject<Scheme>(apiResponse) ?? new Scheme();
 
-                return list;
+                return item;
             }
             else
             {
-                var list = new Scheme();
-                return list;
+                var item = new Scheme();
+                return item;
             }
         }
         /// <summary>
@@ -146,14 +146,14 @@ namespace LifeCertificateDA.Master
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {
-                var list = JsonConvert.DeserializeObject<Scheme>(apiResponse) ?? new Scheme();
+                var item = JsonConvert.DeserializeObject<Scheme>(apiResponse) ?? new Scheme();
 
-                return list;
+                return item;
             }
             else
             {
-                var list = new Scheme();
-                return list;
+                var item = new Scheme();
+                return item;
             }
         }
     }

@@ -120,14 +120,14 @@ namespace LifeCertificateDA.Master
             if (httpResponse.IsSuccessStatusCode)
             {
                 // Absent and failed lookups both return a default StaffLevel, never null.
-                var list = JsonConvert.DeserializeObject<StaffLevel>(apiResponse) ?? new StaffLevel();
+                var item = JsonConvert.DeserializeObject<StaffLevel>(apiResponse) ?? new StaffLevel();
 
-                return list;
+                return item;
             }
             else
             {
-                var list = new StaffLevel();
-                return list;
+                var item = new StaffLevel();
+                return item;
             }
         }
         /// <summary>
@@ -145,14 +145,14 @@ namespace LifeCertificateDA.Master
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {
-                var list = JsonConvert.DeserializeObject<StaffLevel>(apiResponse) ?? new StaffLevel();
+                var item = JsonConvert.DeserializeObject<StaffLevel>(apiResponse) ?? new StaffLevel();
 
-                return list;
+                return item;
             }
             else
             {
-                var list = new StaffLevel();
-                return list;
+                var item = new StaffLevel();
+                return item;
             }
         }
     }

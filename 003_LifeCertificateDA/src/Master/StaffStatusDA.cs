@@ -122,14 +122,14 @@ namespace LifeCertificateDA.Master
             if (httpResponse.IsSuccessStatusCode)
             {
                 // Not-found and error both yield a default StaffStatus, never null.
-                var list = JsonConvert.DeserializeObject<StaffStatus>(apiResponse) ?? new StaffStatus();
+                var item = JsonConvert.DeserializeObject<StaffStatus>(apiResponse) ?? new StaffStatus();
 
-                return list;
+                return item;
             }
             else
             {
-                var list = new StaffStatus();
-                return list;
+                var item = new StaffStatus();
+                return item;
             }
         }
         /// <summary>
@@ -147,14 +147,14 @@ namespace LifeCertificateDA.Master
             string apiResponse = await httpResponse.Content.ReadAsStringAsync();
             if (httpResponse.IsSuccessStatusCode)
             {
-                var list = JsonConvert.DeserializeObject<StaffStatus>(apiResponse) ?? new StaffStatus();
+                var item = JsonConvert.DeserializeObject<StaffStatus>(apiResponse) ?? new StaffStatus();
 
-                return list;
+                return item;
             }
             else
             {
-                var list = new StaffStatus();
-                return list;
+                var item = new StaffStatus();
+                return item;
             }
         }
     }
